@@ -1,0 +1,45 @@
+using System;
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+namespace RennoRen
+{
+    /// <summary>
+    /// Reports where the first touch began, in world space.
+    /// </summary>
+    public class InputScreenTouch : MonoWeakSingleton<InputScreenTouch>
+    {
+        public Camera camera;
+
+        public event Action<Vector3> onScreenTouch;
+
+        private void Update()
+        {
+            // Touches are ignored while the EventSystem is selecting, so UI input is not also read
+            // as screen input.
+            if (!EventSystem.current.alreadySelecting) // UGUI 사용하기 위해
+                if (Input.touchCount > 0)
+                {
+                    Touch _touch = Input.GetTouch(0);
+
+                    // Only the Began phase is handled. Moving, holding and lifting the finger send
+                    // nothing.
+                    switch (_touch.phase)
+                    {
+                        case TouchPhase.Began:
+                            {
+                                if (this.onScreenTouch != null)
+                                {
+                                    // The screen point is computed only when there is a listener.
+                                    // The position has z 0, so the result lies at the camera's own
+                                    // depth.
+                                    Vector3 position = camera.ScreenToWorldPoint(Input.GetTouch(0).position);
+                                    this.onScreenTouch(position);
+                                }
+                                break;
+                            }
+                    }
+                }
+        }
+    }
+}

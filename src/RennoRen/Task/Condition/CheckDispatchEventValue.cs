@@ -1,0 +1,26 @@
+using NodeCanvas.Framework;
+using ParadoxNotion.Design;
+
+namespace RennoRen.Task.Condition
+{
+    [Category("★ RennoRen/Utils")]
+    [EventReceiver("OnDispatchEvent")]
+    public class CheckDispatchEventValue<T> : ConditionTask<GraphOwner>
+    {
+        [RequiredField]
+        public BBParameter<string> eventName;
+        public BBParameter<T> value;
+
+        protected override string info => $"★ Event [{eventName}].value == {value}";
+
+        /// <summary>
+        /// 监听分发事件
+        /// </summary>
+        protected override bool OnCheck()
+        {
+            // Polling never succeeds on its own; the node label shows the event name and the
+            // expected value.
+            return false;
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using RennoRen.Component;
+using RennoRen.Component.Context;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+using ParadoxNotion.Design;
+using NodeCanvas.Framework;
+using RennoRen.Core;
+
+namespace RennoRen.Tasks.Actions
+{
+    [Category("★ RennoRen/Application")]
+    public class SetTargetFrameRate : ActionTask
+    {
+        public BBParameter<int> targetFrameRate;
+
+        protected string info
+        {
+            get
+            {
+                return "targetFrameRate = " + targetFrameRate;
+            }
+        }
+
+        /// <summary>
+        /// Applies to the whole application, not just this graph. In Unity, -1 means the platform
+        /// default rate.
+        /// </summary>
+        protected override void OnExecute()
+        {
+            Application.targetFrameRate = targetFrameRate.value;
+            EndAction();
+        }
+    }
+}
