@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
-using DG.Tweening;
 using NodeCanvas.Framework;
 using PlayFab;
 using PlayFab.ClientModels;
-using PlayFab.Helpers;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.Purchasing;
-using UnityEngine.SceneManagement;
 
 namespace RennoRen
 {
@@ -284,7 +281,7 @@ namespace RennoRen
             PlayFabClientAPI.GetLeaderboardAroundPlayer(request, onGetSuccess, onGetFailed);
         }
 
-        public static void UpdatePlayerStatistics(List<StatisticUpdate> statistics, Action resultCallback, Action<PlayFabError> errorCallback)
+        public static void UpdatePlayerStatistics(List<StatisticUpdate> statistics, Action resultCallback = null, Action<PlayFabError> errorCallback = null)
         {
             UpdatePlayerStatisticsRequest request = new UpdatePlayerStatisticsRequest
             {
@@ -406,7 +403,7 @@ namespace RennoRen
             });
         }
 
-        public static void AddUserVirtualCurrency(string virtualCurrency, int amount, Blackboard saveAs, Action<ModifyUserVirtualCurrencyResult> resultCallback, Action<PlayFabError> errorCallback)
+        public static void AddUserVirtualCurrency(string virtualCurrency, int amount, Blackboard saveAs, Action<ModifyUserVirtualCurrencyResult> resultCallback = null, Action<PlayFabError> errorCallback = null)
         {
             Variable<int> virtualCurrencyVariable = saveAs.GetVariable<int>(virtualCurrency);
             virtualCurrencyVariable.value += amount;
@@ -437,7 +434,7 @@ namespace RennoRen
             PlayFabClientAPI.AddUserVirtualCurrency(request, onGrantSuccess, onGrantFailed);
         }
 
-        public static void UpdateUserData(Dictionary<string, string> data, List<string> keysToRemove, UserDataPermission? permission, Blackboard saveAs, Action<UpdateUserDataResult> resultCallback, Action<PlayFabError> errorCallback)
+        public static void UpdateUserData(Dictionary<string, string> data, List<string> keysToRemove, UserDataPermission? permission, Blackboard saveAs, Action<UpdateUserDataResult> resultCallback = null, Action<PlayFabError> errorCallback = null)
         {
             // Change blackboard data version to immediately reflect the changes
             foreach (var pair in data)
@@ -476,7 +473,7 @@ namespace RennoRen
             PlayFabClientAPI.UpdateUserData(request, onGrantSuccess, onGrantFailed);
         }
 
-        public static void UpdateUserTitleDisplayName(string displayName, Blackboard saveAs, Action<UpdateUserTitleDisplayNameResult> resultCallback, Action<PlayFabError> errorCallback)
+        public static void UpdateUserTitleDisplayName(string displayName, Blackboard saveAs, Action<UpdateUserTitleDisplayNameResult> resultCallback = null, Action<PlayFabError> errorCallback = null)
         {
             // Change blackboard data version to immediately reflect the changes
             saveAs.SetValue("DisplayName", displayName);

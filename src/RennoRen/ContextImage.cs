@@ -1,5 +1,4 @@
 using ParadoxNotion;
-using ParadoxNotion.Serialization;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

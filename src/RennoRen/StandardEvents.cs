@@ -1,7 +1,4 @@
-using PlayFab.AuthenticationModels;
 using PlayFab.Json;
-using PlayFab.Internal;
-using PlayFab.ProfilesModels;
 using PlayFab;
 using PlayFab.ClientModels;
 using System.Collections.Generic;

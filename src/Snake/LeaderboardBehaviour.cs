@@ -4,7 +4,6 @@ using System.Collections.Generic;
 
 using UnityEngine;
 using UnityEngine.Analytics.Experimental;
-using UnityEngine.Networking;
 
 using PlayFab.ClientModels;
 

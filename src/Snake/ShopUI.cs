@@ -1,5 +1,6 @@
 using RennoRen;
 using NodeCanvas.Framework;
+using ParadoxNotion;
 using System.Collections.Generic;
 using UnityEngine;
 using Button = UnityEngine.UI.Button;

@@ -1,4 +1,3 @@
-using Equine;
 
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using Equine;
 
 using RennoRen;
 using UnityEngine;

@@ -1,8 +1,6 @@
-using Equine;
 
 using System;
 using RennoRen;
-using NodeCanvas.BehaviourTrees;
 using NodeCanvas.Framework;
 using UnityEngine;
 

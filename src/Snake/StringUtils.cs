@@ -1,4 +1,3 @@
-using Equine;
 
 using System;
 using UnityEngine;
@@ -31,13 +30,13 @@ namespace Snake {
     }
 
     public static class TimeUtils {
-        private const long OneDay = 86400000L;
-        private const long OneHour = 3600000L;
-        private const long OneMinute = 60000L;
+        private const long OneDay = TimeSpan.TicksPerDay;
+        private const long OneHour = TimeSpan.TicksPerHour;
+        private const long OneMinute = TimeSpan.TicksPerMinute;
 
         /// <summary>
-        /// Each check compares the value's Ticks against the constant above, with equality counting
-        /// as under.
+        /// Each check compares the value's Ticks against the constant above, both in ticks, with
+        /// equality counting as under.
         /// </summary>
         public static bool UnderDay(DateTime dateTime) {
             return OneDay >= dateTime.Ticks;

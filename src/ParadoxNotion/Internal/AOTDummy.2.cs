@@ -3,7 +3,6 @@ using System.Reflection;
 
 using ParadoxNotion;
 using ParadoxNotion.Design;
-using ParadoxNotion.Serialization;
 
 using MemberInfo = System.Reflection.MemberInfo;
 

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using NodeCanvas.Framework;
-using NodeCanvas.StateMachines;
 using NodeCanvas.Tasks.Actions;
 using NodeCanvas.Tasks.Conditions;
 using System.Runtime;

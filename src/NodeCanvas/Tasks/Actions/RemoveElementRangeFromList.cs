@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using ParadoxNotion.Design;
 using NodeCanvas.Framework;
-using RennoRen.Core;
 
 namespace NodeCanvas.Tasks.Actions
 {

@@ -34,4 +34,35 @@ namespace RennoRen.Task.Condition
         }
 
     }
+
+    /// <summary>
+    /// Like CheckDispatchEvent, for an event carrying a T: the value is saved before the condition
+    /// turns true.
+    /// </summary>
+    [Category("★ RennoRen/Utils")]
+    [EventReceiver("OnDispatchEvent")]
+    public class CheckDispatchEvent<T> : ConditionTask<GraphOwner>
+    {
+        [RequiredField]
+        public BBParameter<string> eventName;
+        [BlackboardOnly]
+        public BBParameter<T> saveEventValue;
+
+        protected override string info => "★ [" + eventName + "] → " + saveEventValue;
+
+        protected override bool OnCheck()
+        {
+            return false;
+        }
+
+        public void OnDispatchEvent(EventData receivedEvent)
+        {
+            var castData = receivedEvent as EventData<T>;
+            if (isActive == true && castData != null && receivedEvent.name.Equals(eventName.value))
+            {
+                saveEventValue.value = castData.value;
+                YieldReturn(true);
+            }
+        }
+    }
 }

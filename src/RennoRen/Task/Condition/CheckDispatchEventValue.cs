@@ -22,5 +22,14 @@ namespace RennoRen.Task.Condition
             // expected value.
             return false;
         }
+
+        public void OnDispatchEvent(ParadoxNotion.EventData receivedEvent)
+        {
+            var castData = receivedEvent as ParadoxNotion.EventData<T>;
+            if (isActive == true && castData != null && receivedEvent.name.Equals(eventName.value) && Equals(castData.value, value.value))
+            {
+                YieldReturn(true);
+            }
+        }
     }
 }

@@ -2,7 +2,6 @@ using PlayFab.ClientModels;
 using PlayFab.Json;
 using System.Collections.Generic;
 using UnityEngine;
-using DG.DeExtensions;
 using ParadoxNotion.Design;
 using NodeCanvas.Framework;
 

@@ -1,5 +1,3 @@
-using RennoRen.Extensions;
-using MiniJSON;
 using NodeCanvas.Framework;
 using ParadoxNotion.Design;
 using PlayFab.ClientModels;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using RennoRen.Extensions;
 using NodeCanvas.Framework;
 using ParadoxNotion.Design;
 using PlayFab.ClientModels;

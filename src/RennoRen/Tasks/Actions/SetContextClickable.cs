@@ -1,4 +1,3 @@
-using RennoRen.Component.Context;
 using NodeCanvas.Framework;
 using ParadoxNotion.Design;
 

@@ -1,8 +1,6 @@
 using UnityEngine;
 using NodeCanvas.Framework;
 using ParadoxNotion.Design;
-using RennoRen.Component.Context;
-using RennoRen.Core;
 
 namespace RennoRen.Tasks.Actions
 {

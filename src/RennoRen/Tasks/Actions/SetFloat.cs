@@ -1,4 +1,3 @@
-using RennoRen.Core;
 using NodeCanvas.Framework;
 using ParadoxNotion;
 using ParadoxNotion.Design;
@@ -20,7 +19,7 @@ namespace RennoRen.Tasks.Actions
 
         protected override string info
         {
-            get { return valueA + OperationUtils.GetOperationString(Operation) + valueB; }
+            get { return valueA + OperationTools.GetOperationString(Operation) + valueB; }
         }
 
 
@@ -41,7 +40,7 @@ namespace RennoRen.Tasks.Actions
                 return;
             }
 
-            valueAVariable.value = OperationUtils.Operate(valueAVariable.value, valueB.value, Operation);
+            valueAVariable.value = OperationTools.Operate(valueAVariable.value, valueB.value, Operation);
 
             EndAction();
         }

@@ -1,4 +1,3 @@
-using RennoRen.Core;
 using NodeCanvas.Framework;
 using ParadoxNotion.Design;
 using UnityEngine;

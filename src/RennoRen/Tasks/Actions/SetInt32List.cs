@@ -1,4 +1,3 @@
-using RennoRen.Core;
 using NodeCanvas.Framework;
 using ParadoxNotion;
 using ParadoxNotion.Design;
@@ -18,7 +17,7 @@ namespace RennoRen.Tasks.Actions
 
         protected override string info
         {
-            get { return valueA + OperationUtils.GetOperationString(Operation) + valueB; }
+            get { return valueA + OperationTools.GetOperationString(Operation) + valueB; }
         }
 
 
@@ -41,7 +40,7 @@ namespace RennoRen.Tasks.Actions
 
             for (int i = 0; i < valueAVariable.value.Count; ++i)
             {
-                valueAVariable.value[i] = OperationUtils.Operate(valueAVariable.value[i], valueB.value, Operation);
+                valueAVariable.value[i] = OperationTools.Operate(valueAVariable.value[i], valueB.value, Operation);
             }
 
             EndAction();

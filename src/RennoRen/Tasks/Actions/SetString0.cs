@@ -1,7 +1,5 @@
 using NodeCanvas.Framework;
 using ParadoxNotion.Design;
-using DG.DeExtensions;
-using RennoRen.Core;
 
 namespace RennoRen.Tasks.Actions
 {

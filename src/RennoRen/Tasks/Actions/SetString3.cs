@@ -2,7 +2,6 @@ using NodeCanvas.Framework;
 using ParadoxNotion.Design;
 using UnityEngine;
 using RennoRen;
-using RennoRen.Core;
 
 namespace RennoRen.Tasks.Actions
 {

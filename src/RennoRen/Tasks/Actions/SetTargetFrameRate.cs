@@ -1,11 +1,8 @@
-using RennoRen.Component;
-using RennoRen.Component.Context;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using ParadoxNotion.Design;
 using NodeCanvas.Framework;
-using RennoRen.Core;
 
 namespace RennoRen.Tasks.Actions
 {

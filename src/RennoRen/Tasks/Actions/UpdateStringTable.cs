@@ -1,4 +1,3 @@
-using RennoRen.Extensions;
 using NodeCanvas.Framework;
 using ParadoxNotion.Design;
 

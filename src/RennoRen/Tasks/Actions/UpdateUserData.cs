@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using RennoRen.Extensions;
-using MiniJSON;
 using NodeCanvas.Framework;
 using ParadoxNotion.Design;
 using PlayFab.ClientModels;

@@ -9,7 +9,7 @@ namespace RennoRen.Tasks.Condition {
 		public CompareMethod checkType;
 		public BBParameter<float> valueB;
 		/// <summary>
-		/// This tolerance is handed to OperationUtils.Compare, and the inspector limits it to the
+		/// This tolerance is handed to OperationTools.Compare, and the inspector limits it to the
 		/// range 0 to 0.1.
 		/// </summary>
 		[SliderField(0, 0.1f)]
@@ -17,14 +17,14 @@ namespace RennoRen.Tasks.Condition {
 
 		protected override string info {
 			get {
-				return valueA + OperationUtils.GetCompareString(checkType) + valueB;
+				return valueA + OperationTools.GetCompareString(checkType) + valueB;
 			}
 		}
 
 		protected override bool OnCheck() {
 			// valueA must name a float variable on the agent's blackboard.
 			var variable = BlackboardUtils.FindVariable<float>(agent, valueA.value);
-			return OperationUtils.Compare(variable.value, valueB.value, checkType, differenceThreshold);
+			return OperationTools.Compare(variable.value, valueB.value, checkType, differenceThreshold);
 		}
 	}
 }

@@ -11,7 +11,7 @@ namespace RennoRen.Tasks.Condition {
 
 		protected override string info {
 			get {
-				return valueA + OperationUtils.GetCompareString(checkType) + valueB;
+				return valueA + OperationTools.GetCompareString(checkType) + valueB;
 			}
 		}
 
@@ -19,7 +19,7 @@ namespace RennoRen.Tasks.Condition {
 			// Compares without any tolerance. valueA must name an int variable on the agent's
 			// blackboard.
 			var variable = BlackboardUtils.FindVariable<int>(agent, valueA.value);
-			return OperationUtils.Compare(variable.value, valueB.value, checkType);
+			return OperationTools.Compare(variable.value, valueB.value, checkType);
 		}
 	}
 }

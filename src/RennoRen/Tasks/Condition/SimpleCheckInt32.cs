@@ -1,4 +1,4 @@
-using RennoRen.Tasks.Action.SubGraph;
+using ParadoxNotion;
 using NodeCanvas.Framework;
 using ParadoxNotion.Design;
 
@@ -11,7 +11,7 @@ namespace RennoRen.Tasks.Condition
         public ParadoxNotion.CompareMethod checkType;
         public BBParameter<string> valueB;
 
-        protected override string info => valueA + OperationUtils.GetCompareString(checkType) + valueB;
+        protected override string info => valueA + OperationTools.GetCompareString(checkType) + valueB;
 
         /// <summary>
         /// 简单关系比较
@@ -22,7 +22,7 @@ namespace RennoRen.Tasks.Condition
             // numbers; the values behind those names are compared.
             Variable<int> variableA = BlackboardUtils.FindVariable<int>(agent, valueA.value);
             Variable<int> variableB = BlackboardUtils.FindVariable<int>(agent, valueB.value);
-            bool result = OperationUtils.Compare(variableA.value, variableB.value, checkType);
+            bool result = OperationTools.Compare(variableA.value, variableB.value, checkType);
             return result;
         }
     }

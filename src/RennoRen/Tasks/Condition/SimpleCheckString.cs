@@ -1,4 +1,3 @@
-using RennoRen.Tasks.Action.SubGraph;
 using NodeCanvas.Framework;
 using ParadoxNotion.Design;
 
