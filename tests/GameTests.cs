@@ -112,6 +112,21 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TapsTurnTowardTheSideOfTheLastTurningTap()
+        {
+            var app = Boot("device-test-tap");
+            app.Execute("play");
+            app.Execute("wait 30");
+            app.Execute("tap 300 1500");
+            app.Execute("wait 30");
+            Assert.Equal(Vector3.up, app.ContentBB.GetValue<Vector3>("Direction"));
+
+            app.Execute("tap 200 1400");
+            app.Execute("wait 5");
+            Assert.Equal(Vector3.left, app.ContentBB.GetValue<Vector3>("Direction"));
+        }
+
+        [Fact]
         public void EatingCoinAddsCoinsPointsComboAndLength()
         {
             var app = Boot("device-test-coin");
