@@ -534,12 +534,15 @@ namespace Example
             Register("comp", "comp: the gotcha popup's compensation button", args =>
             {
                 var gotcha = CurrentScreen == GameScreen ? GameGotchaUI : CurrentGotchaUI();
-                if (gotcha == null || !gotcha.popupGotcha.activeInHierarchy)
+                if (gotcha == null || !gotcha.buttonGroup.group[1].activeInHierarchy)
                 {
-                    Print("no gotcha popup");
+                    Print("no compensation to claim");
                     return;
                 }
+                // The button claims, then the popup closes.
                 gotcha.Compensation();
+                gotcha.popupGotcha.SetActive(false);
+                Frames(1);
             });
             Register("home", "home: leave the game for the menu", args =>
             {
