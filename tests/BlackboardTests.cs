@@ -114,6 +114,7 @@ namespace Game.Tests
                 Assert.EndsWith(": Success", Host.Run(app, output, line));
             }
             Assert.EndsWith(": Failure", Host.Run(app, output, "task GetBlackboardValue<int> path=./Missing saveAs=$Hearts"));
+            Assert.EndsWith(": Failure", Host.Run(app, output, "task SetInt32 valueA=Speed Operation=Add valueB=1"));
 
             Assert.Equal(2.5f, main.GetValue<float>("Speed"));
             Assert.Equal("Ann", main.GetValue<string>("Name"));

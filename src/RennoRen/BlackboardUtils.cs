@@ -39,7 +39,7 @@ namespace RennoRen
 
         /// <summary>
         /// Finds the variable at the path, creating the blackboards on the way and the variable
-        /// itself when missing.
+        /// itself when missing. Null when a variable of another type already has the name.
         /// </summary>
         public static Variable<T> GetOrCreateVariable<T>(this Blackboard bb, string path)
         {
@@ -49,7 +49,8 @@ namespace RennoRen
                 bb = bb.GetOrCreateBlackboard(names[i]);
             }
             var last = names[names.Length - 1];
-            return bb.GetVariable<T>(last) ?? (Variable<T>)bb.AddVariable(last, typeof(T));
+            var variable = bb.GetVariable(last);
+            return variable != null ? variable as Variable<T> : (Variable<T>)bb.AddVariable(last, typeof(T));
         }
 
         /// <summary>
