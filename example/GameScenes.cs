@@ -187,7 +187,11 @@ namespace Example
             splashUI.textVersion = MakeText("VersionText", version.transform);
             splashScreen = Activate(splash, false);
 
-            Register("update", "update: the update popup's download button", args => splashUI.OnDownloadApp());
+            Register("update", "update: the update popup's download button", args =>
+            {
+                splashUI.OnDownloadApp();
+                Print("opened " + Application.openedURLs[Application.openedURLs.Count - 1]);
+            });
         }
 
         /// <summary>
