@@ -64,15 +64,6 @@ namespace NodeCanvas.Framework
         /// <summary>
         /// Sends a graph event to the graph owner on the agent's object.
         /// </summary>
-        public void SendEvent(string eventName)
-        {
-            var owner = _agent != null ? _agent.GetComponent<GraphOwner>() : null;
-            if (owner != null)
-            {
-                owner.SendEvent(new EventData(eventName));
-            }
-        }
-
         public void SendEvent<T>(string eventName, T eventValue)
         {
             var owner = _agent != null ? _agent.GetComponent<GraphOwner>() : null;
@@ -143,12 +134,10 @@ namespace NodeCanvas.Framework
                 return;
             }
             status = success ? Status.Success : Status.Failure;
-            OnStop();
         }
 
         protected virtual void OnExecute() { }
         protected virtual void OnUpdate() { }
-        protected virtual void OnStop() { }
     }
 
     public abstract class ActionTask<TAgent> : ActionTask where TAgent : class
@@ -254,11 +243,6 @@ namespace NodeCanvas.Framework
             {
                 router.Dispatch("OnCustomEvent", eventData);
             }
-        }
-
-        public static void SendGlobalEvent(string eventName)
-        {
-            SendGlobalEvent(new EventData(eventName));
         }
 
         public static void SendGlobalEvent<T>(string eventName, T eventValue)

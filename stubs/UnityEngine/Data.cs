@@ -30,12 +30,10 @@ namespace UnityEngine
         }
     }
 
-    // Settable so a host can play as another device.
     public static class SystemInfo
     {
-        public static string operatingSystem { get; set; } = "Android OS 9 / API-28 (stand-in)";
-        public static string deviceModel { get; set; } = "Stand-in Device";
-        public static string deviceUniqueIdentifier { get; set; } = "standin-device-0001";
+        public static string operatingSystem { get; } = "Android OS 9 / API-28 (stand-in)";
+        public static string deviceModel { get; } = "Stand-in Device";
     }
 
     public static class Debug

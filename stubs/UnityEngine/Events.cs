@@ -14,8 +14,6 @@ namespace UnityEngine.Events
     {
         internal readonly List<Delegate> calls = new List<Delegate>();
 
-        public int listenerCount => calls.Count;
-
         public void RemoveAllListeners()
         {
             calls.Clear();

@@ -103,27 +103,6 @@ namespace UnityEngine
 
         public Transform GetChild(int index) => children[index];
 
-        public int GetSiblingIndex()
-        {
-            if (parentTransform != null)
-            {
-                return parentTransform.children.IndexOf(this);
-            }
-            int index = 0;
-            foreach (var go in Scene.objects)
-            {
-                if (go.transformComponent == this)
-                {
-                    return index;
-                }
-                if (go.transformComponent.parentTransform == null)
-                {
-                    index++;
-                }
-            }
-            return 0;
-        }
-
         public void SetSiblingIndex(int index)
         {
             if (parentTransform == null)
