@@ -455,6 +455,16 @@ namespace Example
             var progress = MakeUI("BonusProgress", ui.bonusGroup.transform).AddComponent<GotchaProgressUI>();
             progress.text = MakeText("CoinsToGotcha", progress.transform);
             progress.slider = progress.gameObject.AddComponent<Slider>();
+            // The scene wires a full progress to the gotcha's open animation, whose event shows the gotcha.
+            progress.onProgressComplete.AddListener(() =>
+            {
+                ui.OnPlayGotchaOpenAnimation();
+                if (ui.animatorGameOver.GetBool("ToGotcha"))
+                {
+                    ui.animatorGameOver.SetBool("ToGotcha", false);
+                    ui.OnGotchaGameObjectActive();
+                }
+            });
             ui.bonusGroup.group.AddRange(new[] { bonusGotcha, bonusAds, bonusGift, progress.gameObject });
             foreach (var bonus in ui.bonusGroup.group)
             {
@@ -534,7 +544,17 @@ namespace Example
             Register("wait", "wait N: run N frames (60 a second)", args => Frames(int.Parse(args[1])));
             Register("state", "state: the snake and the game's values", args => PrintState());
             Register("bonus", "bonus: the game over screen's bonus button", args => OnGameOver(() => GameOverUI.OnClickBonus()));
-            Register("claim", "claim: the gift popup's claim button", args => OnGameOver(() => GameOverUI.OnClaimBonus()));
+            Register("claim", "claim: the gift popup's claim button", args => OnGameOver(() =>
+            {
+                if (!GameOverUI.popupGift.activeInHierarchy)
+                {
+                    Print("no gift to claim");
+                    return;
+                }
+                // The button claims, then the popup's "Disappear" animation closes it.
+                GameOverUI.OnClaimBonus();
+                GameOverUI.popupGift.SetActive(false);
+            }));
             Register("comp", "comp: the gotcha popup's compensation button", args =>
             {
                 var gotcha = CurrentScreen == GameScreen ? GameGotchaUI : CurrentGotchaUI();

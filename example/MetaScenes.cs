@@ -303,6 +303,26 @@ namespace Example
                 Tap(row.gameObject, row.OnClick);
             }, PrintTabs));
             Register("back", "back: the leaderboard's back button", args => InPanel(leaderboardUI.gameObject, leaderboardUI.OnClickBackButton, PrintTabs));
+            Register("close", "close: the gotcha popup's close button", args =>
+            {
+                var gotcha = CurrentScreen == GameScreen ? GameGotchaUI : metaGotchaUI;
+                if (!gotcha.popupGotcha.activeInHierarchy)
+                {
+                    Print("no gotcha popup");
+                    return;
+                }
+                gotcha.popupGotcha.SetActive(false);
+                if (gotcha == metaGotchaUI)
+                {
+                    // The shop behind the popup is shown anew, so it shows what the draw changed.
+                    shopUI.gameObject.SetActive(false);
+                    shopUI.gameObject.SetActive(true);
+                    Frames(1);
+                    PrintShop();
+                    return;
+                }
+                Frames(1);
+            });
             Register("name", "name TEXT: end the profile's display name edit with TEXT", args => InPanel(profile, () =>
             {
                 var input = profile.GetComponentInChildren<TMP_InputField>();
@@ -337,10 +357,16 @@ namespace Example
         }
 
         /// <summary>
-        /// A tap on a button: only a shown, interactable one calls its handler.
+        /// A tap on a button: only a shown, interactable one that the gotcha popup does not cover calls
+        /// its handler.
         /// </summary>
         private void Tap(GameObject button, Action onClick)
         {
+            if (metaGotchaUI.popupGotcha.activeInHierarchy)
+            {
+                Print("  the gotcha popup covers the shop ('close' closes it)");
+                return;
+            }
             var unity = button.GetComponent<Button>();
             if (!button.activeInHierarchy || (unity != null && !unity.interactable))
             {

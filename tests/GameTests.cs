@@ -27,6 +27,11 @@ namespace Game.Tests
             return app;
         }
 
+        private static PlayFabAccount Account(string device)
+        {
+            return PlayFabClientAPI.Title.Accounts.Find(a => a.DeviceId == device);
+        }
+
         private static Vector3 Head(App app)
         {
             return app.ContentBB.GetValue<GameObject>("Character").transform.position + app.ContentBB.GetValue<Vector3>("Position");
@@ -51,7 +56,7 @@ namespace Game.Tests
         {
             var app = Boot("device-test-new");
 
-            var account = PlayFabClientAPI.Title.FindAccount("device-test-new");
+            var account = Account("device-test-new");
             Assert.True(app.MainBB.GetValue<bool>("NewlyCreated"));
             Assert.Equal("com.example.snake.basic", account.UserData["LastCharacterId"].Value);
             Assert.Equal("com.example.snake.basic", account.Characters.Single().CharacterType);
@@ -69,7 +74,7 @@ namespace Game.Tests
 
             Assert.False(app.MainBB.GetValue<bool>("NewlyCreated"));
             Assert.Equal(150, BlackboardUtils.FindVariable<int>("/UserVirtualCurrency/CO").value);
-            Assert.Equal(3u, PlayFabClientAPI.Title.FindAccount("device-returning").UserDataVersion);
+            Assert.Equal(3u, Account("device-returning").UserDataVersion);
             Assert.DoesNotContain("UpdateFirstUserData", output.ToString());
             Assert.Equal("com.example.snake.basic", app.ContentBB.GetValue<string>("CharacterId"));
         }
@@ -193,12 +198,32 @@ namespace Game.Tests
             Assert.Equal("1", app.GameOverUI.textEarnCoin.text);
             Assert.Equal("1", app.GameOverUI.textTotalCoin.text);
 
-            var account = PlayFabClientAPI.Title.FindAccount("device-test-wall");
+            var account = Account("device-test-wall");
             Assert.Equal(1, account.VirtualCurrency["CO"]);
             Assert.Equal(1, account.Statistics["CoinManually"].Value);
             Assert.Equal(1, account.Statistics["PointDaily"].Value);
             Assert.Equal(1, account.Statistics["TotalPlayingCount"].Value);
             Assert.Equal(1, account.Characters.Single().Statistics["TotalEarnCoin"]);
+        }
+
+        [Fact]
+        public void GotchaProgressFilledByTheGameOffersTheGotcha()
+        {
+            var app = Boot("device-returning", () =>
+            {
+                PlayFabClientAPI.Title.TitleData["RandomGift"] = "{\"RewardedAds\":{\"Amount\":[],\"Probability\":[]},\"RandomCoin\":{\"Amount\":[],\"Probability\":[]}}";
+                Account("device-returning").VirtualCurrency["CO"] = 99;
+            });
+            app.Execute("play");
+            app.Execute("wait 30");
+            FeedCoin(app);
+            app.Execute("wait 400");
+
+            Assert.Equal("100", app.GameOverUI.textGotchaPrice.text);
+            Assert.True(app.GameOverUI.bonusGroup.group[0].activeSelf);
+            app.Execute("bonus");
+            Assert.True(app.GameGotchaUI.popupGotcha.activeSelf);
+            Assert.Equal(0, Account("device-returning").VirtualCurrency["CO"]);
         }
 
         [Fact]
@@ -208,7 +233,7 @@ namespace Game.Tests
             var app = Boot("device-returning", () =>
             {
                 PlayFabClientAPI.Title.TitleData["RandomGift"] = "{\"RewardedAds\":{\"Amount\":[30],\"Probability\":[0.2]}}";
-                PlayFabClientAPI.Title.FindAccount("device-returning").UserData["RewardedAdsTime"].Value = "5";
+                Account("device-returning").UserData["RewardedAdsTime"].Value = "5";
             });
             app.Execute("play");
             app.Execute("wait 200");
@@ -217,9 +242,10 @@ namespace Game.Tests
             app.Execute("bonus");
             Assert.True(app.GameOverUI.popupGift.activeSelf);
             app.Execute("claim");
+            app.Execute("claim");
             app.Execute("wait 200");
 
-            var account = PlayFabClientAPI.Title.FindAccount("device-returning");
+            var account = Account("device-returning");
             Assert.Equal(180, account.VirtualCurrency["CO"]);
             Assert.Equal(1, account.Statistics["AdComplete"].Value);
             Assert.Equal("180", app.GameOverUI.textTotalCoin.text);
@@ -231,7 +257,8 @@ namespace Game.Tests
             Assert.Equal("05s:250", StringUtils.TimeUnit(new DateTime(1, 1, 1, 0, 0, 5, 250)));
             Assert.Equal("02m:03s", StringUtils.TimeUnit(new DateTime(1, 1, 1, 0, 2, 3)));
             Assert.Equal("04h:05m", string.Format(StringUtils.formatProvider, "{0:TimeUnit}", new DateTime(1, 1, 1, 4, 5, 0)));
-            Assert.Equal("03 days", StringUtils.TimeUnit(new DateTime(1, 1, 3, 4, 5, 0)));
+            Assert.Equal("02 days", StringUtils.TimeUnit(new DateTime(1, 1, 3, 4, 5, 0)));
+            Assert.Equal("01m:00s", StringUtils.TimeUnit(new DateTime(1, 1, 1, 0, 1, 0)));
             Assert.Equal("2 days", StringUtils.TimeUnit(2, 5, 7));
             Assert.Equal("05h 07m", StringUtils.TimeUnit(0, 5, 7));
         }

@@ -27,12 +27,12 @@ namespace Game.Tests
         {
             UnityEngine.Debug.output = TextWriter.Null;
             var app = new App(output, Device);
-            PlayFabClientAPI.Title.FindAccount(Device).VirtualCurrency["CO"] = coins;
+            Account.VirtualCurrency["CO"] = coins;
             Assert.True(app.Boot());
             return app;
         }
 
-        private static PlayFabAccount Account => PlayFabClientAPI.Title.FindAccount(Device);
+        private static PlayFabAccount Account => PlayFabClientAPI.Title.Accounts.Find(a => a.DeviceId == Device);
 
         /// <summary>
         /// Draws this index of a drop table's weights (basic 2, blue 3, red 1).
@@ -96,35 +96,44 @@ namespace Game.Tests
         [Fact]
         public void GotchaGrantsANewCharacterOrPaysCompensationAndNeedsTheCoins()
         {
-            var app = Start(200);
+            var app = Start(230);
             app.Execute("shop");
             app.Execute("select 2");
             var gotcha = app.MenuScreen.GetComponentInChildren<GotchaUI>();
-            var buttons = app.MenuScreen.GetComponentInChildren<ShopUI>().shopButtonUI;
+            var shop = app.MenuScreen.GetComponentInChildren<ShopUI>();
+            var buttons = shop.shopButtonUI;
 
-            PlayFabClientAPI.Title.Random = new Draw(2);
-            app.Execute("gotcha");
-            Assert.Equal(100, Account.VirtualCurrency["CO"]);
-            Assert.Contains(Account.Characters, c => c.CharacterType == Item + "blue");
-            Assert.Equal(Item + "blue", Account.UserData["LastCharacterId"].Value);
-            Assert.True(gotcha.buttonGroup.group[0].activeSelf);
-            Assert.Equal("Blue Snake", gotcha.textCharacterName.text);
-
+            // An owned character drawn pays compensation; the open popup covers the shop.
             PlayFabClientAPI.Title.Random = new Draw(0);
             app.Execute("gotcha");
             Assert.True(gotcha.buttonGroup.group[1].activeSelf);
             Assert.Equal("30", gotcha.textGotchaCompensation.text);
+            app.Execute("gotcha");
+            Assert.Equal(130, Account.VirtualCurrency["CO"]);
+            Assert.Equal("130", buttons.textTotalCoin.text);
             app.Execute("comp");
             app.Execute("wait 180");
-            Assert.Equal(30, Account.VirtualCurrency["CO"]);
-            Assert.Equal("30", buttons.textTotalCoin.text);
+            Assert.Equal(160, Account.VirtualCurrency["CO"]);
+            Assert.Equal("160", buttons.textTotalCoin.text);
 
-            // Selecting again sets the gotcha button by the coins left: too few, it does not answer.
             app.Execute("select 3");
+            app.Execute("select 2");
+            PlayFabClientAPI.Title.Random = new Draw(5);
+            app.Execute("gotcha");
+            Assert.True(gotcha.buttonGroup.group[0].activeSelf);
+            Assert.Equal("Red Snake", gotcha.textCharacterName.text);
+            Assert.Contains(Account.Characters, c => c.CharacterType == Item + "red");
+            Assert.Equal(Item + "red", Account.UserData["LastCharacterId"].Value);
+
+            // Closed, the shop is shown anew: the last character is not one of its items, and at
+            // too few coins the gotcha button does not answer.
+            app.Execute("close");
+            Assert.DoesNotContain(shop.shopItems, item => item.selectObj.activeSelf);
             app.Execute("select 2");
             Assert.False(buttons.buttonGotcha.GetComponent<Button>().interactable);
             app.Execute("gotcha");
-            Assert.Equal(30, Account.VirtualCurrency["CO"]);
+            Assert.Equal(60, Account.VirtualCurrency["CO"]);
+            Assert.Equal("60", buttons.textTotalCoin.text);
             Assert.Equal(2, Account.Inventory.Count(i => i.ItemId == Item + "gotcha.step1"));
         }
 

@@ -47,7 +47,7 @@ namespace Snake {
             else if (TimeUtils.UnderDay(dateTime))
                 return string.Format("{0:00}h:{1:00}m", dateTime.Hour, dateTime.Minute);
             else 
-                return string.Format("{0:00} days", dateTime.Day);
+                return string.Format("{0:00} days", dateTime.Ticks / TimeSpan.TicksPerDay);
         }
     }
 }

@@ -35,19 +35,19 @@ namespace Snake {
         private const long OneMinute = TimeSpan.TicksPerMinute;
 
         /// <summary>
-        /// Each check compares the value's Ticks against the constant above, both in ticks, with
-        /// equality counting as under.
+        /// Each check compares the value's Ticks against the constant above, both in ticks; equality
+        /// is not under.
         /// </summary>
         public static bool UnderDay(DateTime dateTime) {
-            return OneDay >= dateTime.Ticks;
+            return OneDay > dateTime.Ticks;
         }
 
         public static bool UnderHour(DateTime dateTime) {
-            return OneHour >= dateTime.Ticks;
+            return OneHour > dateTime.Ticks;
         }
 
         public static bool UnderMinute(DateTime dateTime) {
-            return OneMinute >= dateTime.Ticks;
+            return OneMinute > dateTime.Ticks;
         }
     }
 }

@@ -172,13 +172,7 @@ namespace PlayFab
             return value.Type == JTokenType.String ? value : new JValue(value.ToString(Formatting.None));
         }
 
-        // ---- Look-ups for hosts and tests ----
-
-        /// <summary>The account with this device id or PlayFabId, or null.</summary>
-        public PlayFabAccount FindAccount(string deviceOrPlayFabId)
-        {
-            return Accounts.Find(a => a.DeviceId == deviceOrPlayFabId || a.PlayFabId == deviceOrPlayFabId);
-        }
+        // ---- Look-ups ----
 
         /// <summary>The players that have a value of the statistic, best first (ties by PlayFabId).</summary>
         public List<PlayFabAccount> Ranking(string statisticName)
