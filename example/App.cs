@@ -116,8 +116,11 @@ namespace Example
                 output.WriteLine("usage: " + command.usage);
                 return;
             }
+            CheckWaitingConditions();
             PrintScreen();
         }
+
+        partial void CheckWaitingConditions();
 
         public void Print(string text)
         {
@@ -210,6 +213,9 @@ namespace Example
             var main = Make("MainBlackboard");
             MainBB = main.AddComponent<Blackboard>();
             main.AddComponent<MainBlackboard>().blackboard = MainBB;
+            // The main graph's owner: graph events and the game's channels reach its conditions.
+            main.AddComponent<GraphOwner>();
+            main.AddComponent<DispatchEventRegister>().eventNames = new List<string>(ChannelLog.Channels);
 
             var content = Make("ContentBlackboard");
             ContentBB = content.AddComponent<Blackboard>();
@@ -273,7 +279,7 @@ namespace Example
     {
         public App app;
 
-        private static readonly string[] Channels = { "Game", "Meta", "Splash", "Leaderboard" };
+        public static readonly string[] Channels = { "Game", "Meta", "Splash", "Leaderboard" };
         private readonly List<MessageDispatcher.EventDelegate> delegates = new List<MessageDispatcher.EventDelegate>();
 
         private void OnEnable()

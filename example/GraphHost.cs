@@ -15,15 +15,25 @@ namespace Example
 {
     /// <summary>
     /// The graph host's part: runs one of the project's graph tasks as a graph node would, on the
-    /// scene's main (or content) blackboard, and reads blackboard values by path.
+    /// scene's main (or content) blackboard, keeps a condition that is not yet true waiting as a
+    /// graph's transition does, sends graph events, and reads blackboard values by path.
     /// </summary>
     public partial class App
     {
         public const int TaskFrameCap = 600;
 
-        private const string TaskUsage = "task NAME [--content] field=value ...: run a graph task (NAME<int> for a generic one) on the main blackboard (--content: the content blackboard); value is a literal or $Var (a blackboard variable)";
+        private const string TaskUsage = "task NAME [--content] [--agent OBJECT] field=value ...: run a graph task (NAME<int> for a generic one) on the main blackboard (--content: the content blackboard; --agent: with that scene object as its agent); value is a literal or $Var (a blackboard variable); a condition not yet true waits and is checked after each command";
 
         private Dictionary<string, Type> taskTypes;
+
+        private class WaitingCondition
+        {
+            public ConditionTask condition;
+            public Component agent;
+            public Blackboard blackboard;
+        }
+
+        private readonly List<WaitingCondition> waiting = new List<WaitingCondition>();
 
         partial void RegisterGraphCommands()
         {
@@ -33,16 +43,42 @@ namespace Example
                 var variable = BlackboardUtils.FindVariable(null, args[1]);
                 Print(variable == null ? args[1] + ": not found" : args[1] + " = " + Describe(variable.value, true));
             });
+            Register("event", "event NAME [INT]: send a graph event (with an int value when given) to the main graph's owner", args =>
+            {
+                var owner = MainBB.GetComponent<GraphOwner>();
+                if (args.Length > 2)
+                {
+                    owner.SendEvent(args[1], int.Parse(args[2], CultureInfo.InvariantCulture));
+                }
+                else
+                {
+                    owner.SendEvent(args[1]);
+                }
+            });
         }
 
         private void RunTaskCommand(string[] args)
         {
             var blackboard = args.Skip(2).Contains("--content") ? ContentBB : MainBB;
+            var fields = args.Skip(2).Where(a => a != "--content").ToList();
+            Component agent = blackboard;
+            var at = fields.IndexOf("--agent");
+            if (at >= 0)
+            {
+                var name = at + 1 < fields.Count ? fields[at + 1] : throw new FormatException("--agent takes an object's name");
+                agent = Object.FindObjectsOfType(typeof(Transform)).Cast<Transform>().FirstOrDefault(t => t.name == name);
+                if (agent == null)
+                {
+                    Print("no active object named " + name);
+                    return;
+                }
+                fields.RemoveRange(at, 2);
+            }
             Task task;
             try
             {
                 task = MakeTask(args[1]);
-                foreach (var arg in args.Skip(2).Where(a => a != "--content"))
+                foreach (var arg in fields)
                 {
                     var split = arg.IndexOf('=');
                     if (split <= 0)
@@ -57,16 +93,18 @@ namespace Example
                 Print(e.Message);
                 return;
             }
-            RunTask(task, blackboard);
+            RunTask(task, blackboard, agent);
         }
 
         /// <summary>
-        /// Runs an action until it ends (once a frame, at most TaskFrameCap frames) or checks a
-        /// condition once, then prints the result, what the task logged and the variables of the
-        /// main and content blackboards it changed.
+        /// Runs an action until it ends (once a frame, at most TaskFrameCap frames) or enables and
+        /// checks a condition (one not yet true waits), then prints the result, what the task
+        /// logged and the variables of the main and content blackboards it changed. The agent is
+        /// the blackboard's object unless one is given.
         /// </summary>
-        public void RunTask(Task task, Blackboard blackboard)
+        public void RunTask(Task task, Blackboard blackboard, Component agent = null)
         {
+            agent = agent ?? blackboard;
             var before = Snapshot();
             var log = new StringWriter();
             var debugOutput = UnityEngine.Debug.output;
@@ -77,18 +115,29 @@ namespace Example
                 if (task is ActionTask)
                 {
                     var action = (ActionTask)task;
-                    var status = action.ExecuteAction(blackboard, blackboard);
+                    var status = action.ExecuteAction(agent, blackboard);
                     int frames = 0;
                     for (; status == Status.Running && frames < TaskFrameCap; ++frames)
                     {
                         Frames(1);
-                        status = action.ExecuteAction(blackboard, blackboard);
+                        status = action.ExecuteAction(agent, blackboard);
                     }
                     result = status + (frames > 0 ? " after " + frames + " frame(s)" : string.Empty);
                 }
                 else
                 {
-                    result = ((ConditionTask)task).CheckCondition(blackboard, blackboard) ? "true" : "false";
+                    var condition = (ConditionTask)task;
+                    condition.Enable(agent, blackboard);
+                    var passed = condition.CheckCondition(agent, blackboard);
+                    if (passed)
+                    {
+                        condition.Disable();
+                    }
+                    else
+                    {
+                        waiting.Add(new WaitingCondition { condition = condition, agent = agent, blackboard = blackboard });
+                    }
+                    result = passed ? "true" : "false";
                 }
             }
             catch (Exception e)
@@ -100,10 +149,7 @@ namespace Example
             {
                 UnityEngine.Debug.output = debugOutput;
             }
-            var name = task.GetType().IsGenericType
-                ? task.GetType().Name.Split('`')[0] + "<" + string.Join(", ", task.GetType().GetGenericArguments().Select(t => t.Name)) + ">"
-                : task.GetType().Name;
-            Print(name + (task.summaryInfo != name ? " (" + task.summaryInfo + ")" : string.Empty) + ": " + result);
+            Print(TaskName(task) + ": " + result);
             foreach (var line in log.ToString().Split('\n').Select(l => l.TrimEnd()).Where(l => l.Length > 0))
             {
                 Print("  log: " + line);
@@ -117,6 +163,39 @@ namespace Example
             {
                 Print("  " + key + ": (removed)");
             }
+        }
+
+        /// <summary>
+        /// Checks the waiting conditions again; one that turns true is printed and disabled.
+        /// </summary>
+        partial void CheckWaitingConditions()
+        {
+            foreach (var item in waiting.ToArray())
+            {
+                string result;
+                try
+                {
+                    result = item.condition.CheckCondition(item.agent, item.blackboard) ? "turned true" : null;
+                }
+                catch (Exception e)
+                {
+                    result = "exception " + e.GetType().Name + ": " + e.Message;
+                }
+                if (result != null)
+                {
+                    item.condition.Disable();
+                    waiting.Remove(item);
+                    Print(TaskName(item.condition) + ": " + result);
+                }
+            }
+        }
+
+        private static string TaskName(Task task)
+        {
+            var name = task.GetType().IsGenericType
+                ? task.GetType().Name.Split('`')[0] + "<" + string.Join(", ", task.GetType().GetGenericArguments().Select(t => t.Name)) + ">"
+                : task.GetType().Name;
+            return name + (task.summaryInfo != name ? " (" + task.summaryInfo + ")" : string.Empty);
         }
 
         /// <summary>
@@ -263,9 +342,10 @@ namespace Example
         private Dictionary<string, string> Snapshot()
         {
             var values = new Dictionary<string, string>();
-            var seen = new HashSet<Blackboard>();
-            Snapshot(MainBB, "/", values, seen);
-            Snapshot(ContentBB, "./", values, seen);
+            // Each root is listed under its own prefix only, even when the other holds it.
+            var seen = new HashSet<Blackboard> { MainBB, ContentBB };
+            SnapshotVariables(MainBB, "/", values, seen);
+            SnapshotVariables(ContentBB, "./", values, seen);
             return values;
         }
 
@@ -275,6 +355,11 @@ namespace Example
             {
                 return;
             }
+            SnapshotVariables(bb, prefix, values, seen);
+        }
+
+        private static void SnapshotVariables(Blackboard bb, string prefix, Dictionary<string, string> values, HashSet<Blackboard> seen)
+        {
             foreach (var variable in bb.variables.Values)
             {
                 var path = prefix + variable.name;

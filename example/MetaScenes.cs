@@ -38,13 +38,14 @@ namespace Example
             BuildShop(menu);
             BuildLeaderboard(menu);
             BuildProfile(menu);
-            panels = new List<GameObject> { MenuHome, shopUI.gameObject, leaderboardUI.gameObject, profile };
+            panels = new List<GameObject> { MenuHome, shopUI.gameObject, leaderboardUI.gameObject, profile, BuildFramework(menu) };
 
             var flow = Make("MetaFlow").AddComponent<MetaFlow>();
             flow.app = this;
             flow.loading = leaderboardUI.loadingObj;
             Activate(flow.gameObject);
             RegisterMetaCommands();
+            RegisterFrameworkCommands();
         }
 
         partial void PlayButton(ref bool handled)
@@ -280,7 +281,7 @@ namespace Example
             Register("shop", "shop: the menu's shop button", args => OpenPanel(shopUI.gameObject, PrintShop));
             Register("leaderboard", "leaderboard: the menu's leaderboard button (daily tab)", args => OpenPanel(leaderboardUI.gameObject, PrintTabs));
             Register("profile", "profile: the menu's profile button", args => OpenPanel(profile, PrintSound));
-            Register("menu", "menu: close the shop, leaderboard or profile (back to the menu)", args => OpenPanel(MenuHome, null));
+            Register("menu", "menu: close the shop, leaderboard, profile or framework panel (back to the menu)", args => OpenPanel(MenuHome, null));
             Register("select", "select N: tap the shop's Nth item", args => InPanel(shopUI.gameObject, () =>
             {
                 var item = shopUI.shopItems.ToArray()[int.Parse(args[1]) - 1];

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.IO;
+using Example;
 using NodeCanvas.Framework;
 using ParadoxNotion;
 using ParadoxNotion.Services;
@@ -80,6 +82,10 @@ namespace Game.Tests
             Assert.Equal(new[] { "Play", "Shop" }, local.received.ConvertAll(e => e.name));
             Assert.Same(play, local.received[0].value);
             Assert.Equal(new[] { "Shop" }, global.received.ConvertAll(e => e.name));
+            // Set again, the button sends only its latest event, once a click.
+            Host.Run(new SetContextClickable { elementName = "Play", eventName = "Again" }, root);
+            play.DoClick();
+            Assert.Equal(new[] { "Play", "Shop", "Again" }, local.received.ConvertAll(e => e.name));
 
             var changes = 0;
             icon.onChangedSprite.AddListener(() => ++changes);
@@ -92,6 +98,34 @@ namespace Game.Tests
             PlayerLoop.Frame();
             Assert.Equal(new Vector3(3, 4, 0), mirror.transform.position);
             Assert.Equal(new Vector2(50, 20), ((RectTransform)mirror.transform).sizeDelta);
+        }
+
+        [Fact]
+        public void FrameworkPanelRunsGraphTasksOnItsObjectsAndHearsItsInput()
+        {
+            var output = new StringWriter();
+            var app = new App(output, "device-panel");
+            Assert.True(app.Boot());
+            app.Execute("framework");
+            foreach (var line in new[]
+            {
+                "task UpdateContext --agent Context",
+                "task SetContextText0 --agent Context elementName=Group/Title searchingType=FullNameSearch arg0=PlayFabId",
+                "task SetContextClickable --agent Context elementName=Play eventName=Play",
+            })
+            {
+                Assert.EndsWith(": Success", Host.Run(app, output, line));
+            }
+            Assert.Contains("(graph event) Play Play", Host.Run(app, output, "click Play"));
+            Assert.Contains("Title: " + app.MainBB.GetValue<string>("PlayFabId"), output.ToString());
+
+            app.Execute("click Take");
+            Assert.EndsWith(": Success", Host.Run(app, output, "task ReturnToPool --agent PoolItem"));
+            Assert.Equal("no active object named PoolItem", Host.Run(app, output, "task ReturnToPool --agent PoolItem"));
+
+            app.Execute("tap 100 100");
+            app.Execute("click Up");
+            Assert.Contains("input: cross (0, 1), touch (-2.29, -4.48), smart (-1, 0)", output.ToString());
         }
 
         [Fact]

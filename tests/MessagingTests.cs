@@ -1,10 +1,9 @@
-using System;
 using System.Collections.Generic;
-using MeldeTo.Tasks.Conditions;
+using System.IO;
+using Example;
 using NodeCanvas.Framework;
 using ParadoxNotion;
 using RennoRen;
-using RennoRen.Task.Condition;
 using UnityEngine;
 using Xunit;
 using DispatchEventTask = RennoRen.Tasks.Actions.DispatchEvent;
@@ -16,18 +15,13 @@ namespace Game.Tests
     public class MessagingTests
     {
         /// <summary>
-        /// A graph's object listening on the given channels: graph owner, blackboard and register.
+        /// Runs one typed command and returns all it printed.
         /// </summary>
-        private static GameObject MakeGraph(params string[] channels)
+        private static string Said(App app, StringWriter output, string command)
         {
-            PlayerLoop.Reset();
-            var graph = new GameObject("Graph");
-            graph.SetActive(false);
-            graph.AddComponent<GraphOwner>();
-            graph.AddComponent<Blackboard>();
-            graph.AddComponent<DispatchEventRegister>().eventNames = new List<string>(channels);
-            graph.SetActive(true);
-            return graph;
+            output.GetStringBuilder().Clear();
+            app.Execute(command);
+            return output.ToString();
         }
 
         [Fact]
@@ -72,36 +66,45 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void DispatchedMessagesReachTheGraphsConditions()
+        public void EventConditionsWaitInTheHostUntilTheirOwnEventArrives()
         {
-            var graph = MakeGraph("Game");
-            var bb = graph.GetComponent<Blackboard>();
-            var start = new CheckDispatchEvent { eventName = "Start" };
-            var coins = new CheckDispatchEvent<int> { eventName = "Coins" };
-            coins.saveEventValue.name = "Coins";
-            start.Enable(bb, bb);
-            coins.Enable(bb, bb);
+            var output = new StringWriter();
+            var app = new App(output, "device-events");
+            Assert.True(app.Boot());
 
-            // A screen that sends "Start" on the Game channel as it opens.
-            var screen = new GameObject("Screen");
-            screen.SetActive(false);
-            screen.AddComponent<DispatchEventOnEnable>().messageName = "Start";
-            screen.SetActive(true);
-            Assert.True(start.CheckCondition(bb, bb));
+            // A message sent before the condition starts does not count; another name never does.
+            app.Execute("task DispatchEvent eventName=Meta messageName=Hello");
+            Assert.EndsWith(": false", Host.Run(app, output, "task CheckDispatchEvent eventName=Hello"));
+            Assert.DoesNotContain("turned true", Said(app, output, "task DispatchEvent eventName=Meta messageName=Other"));
+            Assert.Contains("CheckDispatchEvent (★ [Hello]): turned true", Said(app, output, "task DispatchEvent eventName=Meta messageName=Hello"));
+            Assert.DoesNotContain("turned true", Said(app, output, "task DispatchEvent eventName=Meta messageName=Hello"));
 
-            var send = new RennoRen.Tasks.Actions.DispatchEvent<int> { messageName = "Coins", eventValue = 7 };
-            Assert.Equal(Status.Success, send.ExecuteAction(bb, bb));
-            Assert.True(coins.CheckCondition(bb, bb));
-            Assert.Equal(7, bb.GetValue<int>("Coins"));
+            // The framework panel's components send on their channel as it opens and on a click.
+            app.Execute("task CheckDispatchEvent eventName=FrameworkShown");
+            app.Execute("task CheckDispatchEvent eventName=Send");
+            Assert.Contains("[FrameworkShown]): turned true", Said(app, output, "framework"));
+            Assert.Contains("[Send]): turned true", Said(app, output, "click Send"));
 
-            graph.AddComponent<RennoRen.DispatchEvent>().DispatchNow("Start");
-            Assert.True(start.CheckCondition(bb, bb));
+            app.Execute("task CheckDispatchEvent<int> eventName=Coins saveEventValue=$Coins");
+            Assert.DoesNotContain("turned true", Said(app, output, "task DispatchEvent<string> eventName=Game messageName=Coins eventValue=7"));
+            Assert.Contains("turned true", Said(app, output, "task DispatchEvent<int> eventName=Game messageName=Coins eventValue=7"));
+            Assert.Equal(7, app.MainBB.GetValue<int>("Coins"));
+
+            app.Execute("task CheckDispatchEventValue<int> eventName=Lives value=3");
+            Assert.DoesNotContain("turned true", Said(app, output, "task DispatchEvent<int> eventName=Game messageName=Lives eventValue=2"));
+            Assert.Contains("turned true", Said(app, output, "task DispatchEvent<int> eventName=Game messageName=Lives eventValue=3"));
+
+            app.Execute("task CheckEventInt eventName=Score checkType=GreaterThan value=3");
+            Assert.DoesNotContain("turned true", Said(app, output, "event Score 3"));
+            Assert.DoesNotContain("turned true", Said(app, output, "event Score"));
+            Assert.Contains("CheckEventInt (Event [Score].value  >  3): turned true", Said(app, output, "event score 5"));
         }
 
         [Fact]
         public void DispatchEventTaskWaitsForItsDelay()
         {
-            var graph = MakeGraph();
+            PlayerLoop.Reset();
+            var graph = new GameObject("Graph");
             var frames = new List<int>();
             MessageDispatcher.EventDelegate log = e => frames.Add(Time.frameCount);
             MessageDispatcher.Register("Delay", log);
@@ -117,63 +120,6 @@ namespace Game.Tests
 
             Assert.Equal(Status.Success, status);
             Assert.Equal(new[] { 15 }, frames);
-        }
-
-        /// <summary>
-        /// The condition turns true once for a "Match" sent while it is active, never for another
-        /// name, nor for one sent before it is enabled or after it is disabled.
-        /// </summary>
-        private static void AssertTrueOnlyWhileActiveOnItsName(ConditionTask condition, GameObject graph, Action<string> send)
-        {
-            var bb = graph.GetComponent<Blackboard>();
-            send("Match");
-            condition.Enable(bb, bb);
-            Assert.False(condition.CheckCondition(bb, bb));
-            send("Other");
-            Assert.False(condition.CheckCondition(bb, bb));
-            send("Match");
-            Assert.True(condition.CheckCondition(bb, bb));
-            Assert.False(condition.CheckCondition(bb, bb));
-            condition.Disable();
-            send("Match");
-            condition.Enable(bb, bb);
-            Assert.False(condition.CheckCondition(bb, bb));
-            condition.Disable();
-        }
-
-        [Fact]
-        public void EventConditionsAnswerOnlyWhileActiveAndOnlyToTheirName()
-        {
-            var graph = MakeGraph("Game");
-            var owner = graph.GetComponent<GraphOwner>();
-
-            AssertTrueOnlyWhileActiveOnItsName(new CheckDispatchEvent { eventName = "Match" }, graph,
-                name => MessageDispatcher.Dispatch("Game", new EventData(name)));
-
-            var generic = new CheckDispatchEvent<int> { eventName = "Match" };
-            AssertTrueOnlyWhileActiveOnItsName(generic, graph, name =>
-            {
-                MessageDispatcher.Dispatch("Game", new EventData<string>(name, "not an int"));
-                MessageDispatcher.Dispatch("Game", new EventData<int>(name, 4));
-            });
-
-            var value = new CheckDispatchEventValue<int> { eventName = "Match", value = 3 };
-            AssertTrueOnlyWhileActiveOnItsName(value, graph, name =>
-            {
-                MessageDispatcher.Dispatch("Game", new EventData<int>(name, 2));
-                MessageDispatcher.Dispatch("Game", new EventData<int>(name, 3));
-            });
-            value.Enable(graph.transform, graph.GetComponent<Blackboard>());
-            MessageDispatcher.Dispatch("Game", new EventData<int>("Match", 2));
-            Assert.False(value.CheckCondition(graph.transform, graph.GetComponent<Blackboard>()));
-            value.Disable();
-
-            var number = new CheckEventInt { eventName = "Match", checkType = CompareMethod.GreaterThan, value = 3 };
-            AssertTrueOnlyWhileActiveOnItsName(number, graph, name => owner.SendEvent(name, 5));
-            number.Enable(graph.transform, graph.GetComponent<Blackboard>());
-            owner.SendEvent("Match", 3);
-            owner.SendEvent("Match");
-            Assert.False(number.CheckCondition(graph.transform, graph.GetComponent<Blackboard>()));
         }
     }
 }

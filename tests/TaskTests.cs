@@ -84,7 +84,11 @@ namespace Game.Tests
             Assert.Equal(Status.Success, Host.Run(initialize, agent));
             Assert.Equal(Status.Success, Host.Run(new LoadAssetBundle { bundleName = "extra" }, agent));
             Assert.Equal(Status.Success, Host.Run(new LoadAssetBundle { bundleName = "basic" }, agent));
-            Assert.NotEqual(Status.Success, Host.Run(new LoadAssetBundle { bundleName = "missing" }, agent, 3));
+            // A missing bundle ends the load too; the log tells why.
+            var log = new StringWriter();
+            UnityEngine.Debug.output = log;
+            Assert.Equal(Status.Success, Host.Run(new LoadAssetBundle { bundleName = "missing" }, agent, 3));
+            Assert.Contains("Could not load missing", log.ToString());
 
             Assert.Equal("Hello", AssetBundleManager.LoadAsset<StringTableObject>("extra", "StringTable").stringTable["Hi"]);
             Assert.Equal("Icon {0}", AssetBundleManager.LoadAsset<StringTableObject>("basic", "StringTable").stringTable["Format Leaderboard Icon"]);

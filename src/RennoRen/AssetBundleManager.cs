@@ -22,22 +22,22 @@ namespace RennoRen
         }
 
         /// <summary>
-        /// Starts over with no bundle loaded; done once the base folder is known to exist.
+        /// Starts over with no bundle loaded; a missing base folder is logged.
         /// </summary>
         public static AssetBundleLoadOperation Initialize()
         {
             bundles.Clear();
-            var ok = Directory.Exists(BaseFilePath);
-            if (!ok)
+            if (!Directory.Exists(BaseFilePath))
             {
                 Debug.LogError("[AssetBundle] No bundle folder at " + BaseFilePath);
             }
-            return new AssetBundleLoadOperation(ok);
+            return new AssetBundleLoadOperation();
         }
 
         public static AssetBundleLoadOperation LoadAssetBundle(string bundleName)
         {
-            return new AssetBundleLoadOperation(GetAssetBundle(bundleName) != null);
+            GetAssetBundle(bundleName);
+            return new AssetBundleLoadOperation();
         }
 
         public static T LoadAsset<T>(string bundleName, string assetName) where T : Object
@@ -65,21 +65,14 @@ namespace RennoRen
     }
 
     /// <summary>
-    /// A bundle load; loads here finish at once, so it is done when created, and IsDone tells
-    /// whether it succeeded.
+    /// A bundle load; loads here finish at once, so it is done when created, whatever its outcome
+    /// (a failure is logged).
     /// </summary>
     public class AssetBundleLoadOperation
     {
-        private bool done;
-
-        public AssetBundleLoadOperation(bool done)
-        {
-            this.done = done;
-        }
-
         public bool IsDone()
         {
-            return done;
+            return true;
         }
     }
 }

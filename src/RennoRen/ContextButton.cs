@@ -19,7 +19,8 @@ namespace RennoRen
         public void AddEvent(UnityAction<ContextElement> action)
         {
             this.callBack = action;
-            // Each call adds another onClick listener, and all of them invoke the latest action.
+            // The listener is added once; a later call only replaces the action it invokes.
+            button.onClick.RemoveListener(this.CallBack);
             button.onClick.AddListener(this.CallBack);
         }
 
