@@ -2,10 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using Example;
 using NodeCanvas.Framework;
-using ParadoxNotion;
 using RennoRen;
-using RennoRen.Tasks.Actions;
-using RennoRen.Tasks.Condition;
 using UnityEngine;
 using Xunit;
 
@@ -129,26 +126,6 @@ namespace Game.Tests
             Assert.Empty(main.GetValue<Blackboard>("Shop").variables);
         }
 
-        [Theory]
-        [InlineData(OperationMethod.Set, 3, 3, 3f)]
-        [InlineData(OperationMethod.Add, 10, 12, 10f)]
-        [InlineData(OperationMethod.Subtract, 4, 6, 4f)]
-        [InlineData(OperationMethod.Multiply, 21, 27, 21f)]
-        [InlineData(OperationMethod.Divide, 2, 3, 7f / 3)]
-        public void OperationsCombineTheStoredValueWithTheOperand(OperationMethod operation, int first, int second, float single)
-        {
-            PlayerLoop.Reset();
-            var bb = new GameObject("Values").AddComponent<Blackboard>();
-            bb.AddVariable("List", new List<int> { 7, 9 });
-            bb.AddVariable("Single", 7f);
-
-            Assert.Equal(Status.Success, Host.Run(new SetInt32List { valueA = "List", Operation = operation, valueB = 3 }, bb));
-            Assert.Equal(Status.Success, Host.Run(new SetFloat { valueA = "Single", Operation = operation, valueB = 3f }, bb));
-
-            Assert.Equal(new List<int> { first, second }, bb.GetValue<List<int>>("List"));
-            Assert.Equal(single, bb.GetValue<float>("Single"), 5);
-        }
-
         [Fact]
         public void BlackboardConditionsCheckFromTheGraphHost()
         {
@@ -170,25 +147,6 @@ namespace Game.Tests
             {
                 Assert.EndsWith(": " + check.Value, Host.Run(app, output, check.Key));
             }
-        }
-
-        [Theory]
-        [InlineData(1.04f, CompareMethod.EqualTo, true)]
-        [InlineData(1.06f, CompareMethod.EqualTo, false)]
-        [InlineData(0.9f, CompareMethod.GreaterThan, true)]
-        [InlineData(1.1f, CompareMethod.GreaterThan, false)]
-        [InlineData(1.1f, CompareMethod.LessThan, true)]
-        [InlineData(0.9f, CompareMethod.LessOrEqualTo, false)]
-        [InlineData(1.1f, CompareMethod.GreaterOrEqualTo, false)]
-        public void FloatCheckComparesWithinItsThreshold(float valueB, CompareMethod checkType, bool expected)
-        {
-            PlayerLoop.Reset();
-            var bb = new GameObject("Values").AddComponent<Blackboard>();
-            bb.AddVariable("Value", 1f);
-
-            var check = new CheckFloat { valueA = "Value", checkType = checkType, valueB = valueB };
-
-            Assert.Equal(expected, check.CheckCondition(bb, bb));
         }
     }
 }

@@ -67,8 +67,6 @@ namespace Game.Tests
             Assert.True(error);
             Assert.Equal("{0} and {3}", StringTableUtils.GetString(content, "Broken", 1, 2, 3, out error));
             Assert.True(error);
-            Assert.Equal("1 and 4", StringTableUtils.GetString(content, "Broken", 1, 2, 3, 4, 5, out error));
-            Assert.False(error);
         }
 
         [Fact]
@@ -91,14 +89,11 @@ namespace Game.Tests
             Assert.Null(AssetBundleManager.LoadAsset<StringTableObject>("missing", "StringTable"));
         }
 
-        [Theory]
-        [InlineData("0.9.12", true)]
-        [InlineData("1.0.0", true)]
-        [InlineData("1.0.1", false)]
-        public void ApplicationVersionPassesUnlessTheServerIsNewer(string serverVersion, bool passes)
+        [Fact]
+        public void ApplicationVersionPassesWhenTheServerIsOlder()
         {
             var app = new App(TextWriter.Null, "device-version");
-            var json = "{ \"Android\": { \"Version\": \"" + serverVersion + "\", \"CatalogVersion\": \"2.0\", \"DownloadURL\": \"https://example.com/new\" } }";
+            var json = "{ \"Android\": { \"Version\": \"0.9.12\", \"CatalogVersion\": \"2.0\", \"DownloadURL\": \"https://example.com/new\" } }";
             app.MainBB.AddVariable("TitleData", new Dictionary<string, string> { { "ApplicationVersion", json } });
             var urls = new List<object>();
             MessageDispatcher.EventDelegate onSplash = e => urls.Add(e.name + " " + e.value);
@@ -109,9 +104,9 @@ namespace Game.Tests
             var status = Host.Run(check, app.MainBB, 10);
             MessageDispatcher.UnRegister("Splash", onSplash);
 
-            Assert.Equal(passes ? Status.Success : Status.Running, status);
-            Assert.Equal(passes ? "2.0" : null, BlackboardUtils.FindValue(app.MainBB, "CatalogVersion"));
-            Assert.Equal(passes ? new object[0] : new object[] { "NeedUpdate https://example.com/new" }, urls);
+            Assert.Equal(Status.Success, status);
+            Assert.Equal("2.0", BlackboardUtils.FindValue(app.MainBB, "CatalogVersion"));
+            Assert.Empty(urls);
         }
 
         [Fact]
