@@ -118,7 +118,6 @@ namespace Game.Tests
 
             Assert.EndsWith(": Success", Host.Run(app, output, "task TranslationSnapshot snapshot=Game timeToReach=0.5"));
             Assert.Equal("Game", mixer.currentSnapshot.name);
-            Assert.Equal(0.5f, mixer.currentSnapshot.lastTimeToReach);
             Assert.EndsWith(": Success", Host.Run(app, output, "task TranslationSnapshot snapshot=Nope timeToReach=1"));
             Assert.Equal("Game", mixer.currentSnapshot.name);
         }

@@ -210,15 +210,13 @@ namespace ParadoxNotion.Design
     [AttributeUsage(AttributeTargets.Class)]
     public class CategoryAttribute : Attribute
     {
-        public readonly string category;
-        public CategoryAttribute(string category) { this.category = category; }
+        public CategoryAttribute(string category) { }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
     public class DescriptionAttribute : Attribute
     {
-        public readonly string description;
-        public DescriptionAttribute(string description) { this.description = description; }
+        public DescriptionAttribute(string description) { }
     }
 
     [AttributeUsage(AttributeTargets.Field)]
@@ -230,9 +228,7 @@ namespace ParadoxNotion.Design
     [AttributeUsage(AttributeTargets.Field)]
     public class SliderFieldAttribute : Attribute
     {
-        public readonly float min;
-        public readonly float max;
-        public SliderFieldAttribute(float min, float max) { this.min = min; this.max = max; }
+        public SliderFieldAttribute(float min, float max) { }
     }
 
     /// <summary>

@@ -36,7 +36,6 @@ namespace NodeCanvas.Framework
 
         public virtual Type agentType { get { return typeof(Component); } }
         public Component agent { get { return _agent; } }
-        public IBlackboard blackboard { get; private set; }
         public string agentInfo { get { return _agent != null ? _agent.name : "Self"; } }
         protected virtual string info { get { return GetType().Name; } }
         public string summaryInfo { get { return info; } }
@@ -47,7 +46,6 @@ namespace NodeCanvas.Framework
         /// </summary>
         public bool Set(Component newAgent, IBlackboard newBlackboard)
         {
-            blackboard = newBlackboard;
             foreach (var field in ParameterFields(GetType()))
             {
                 ((BBParameter)field.GetValue(this)).bb = newBlackboard;

@@ -45,7 +45,6 @@ namespace PlayFab.ClientModels
         public List<CharacterInventory> CharacterInventories;
         public Dictionary<string, string> TitleData;
         public List<StatisticValue> PlayerStatistics;
-        public PlayerProfileModel PlayerProfile;
     }
 
     public class LoginWithAndroidDeviceIDRequest : PlayFabRequestCommon
@@ -198,9 +197,7 @@ namespace PlayFab.ClientModels
 
     public class ModifyUserVirtualCurrencyResult : PlayFabResultCommon
     {
-        public string PlayFabId;
         public string VirtualCurrency;
-        public int BalanceChange;
         public int Balance;
     }
 
@@ -213,7 +210,6 @@ namespace PlayFab.ClientModels
 
     public class UpdateUserDataResult : PlayFabResultCommon
     {
-        public uint DataVersion;
     }
 
     public class UpdateUserTitleDisplayNameRequest : PlayFabRequestCommon
@@ -223,7 +219,6 @@ namespace PlayFab.ClientModels
 
     public class UpdateUserTitleDisplayNameResult : PlayFabResultCommon
     {
-        public string DisplayName;
     }
 
     // ---- Catalog and purchases ----
@@ -313,7 +308,6 @@ namespace PlayFab.ClientModels
 
     public class StartPurchaseResult : PlayFabResultCommon
     {
-        public string OrderId;
     }
 
     public class ValidateGooglePlayPurchaseRequest : PlayFabRequestCommon

@@ -50,8 +50,6 @@ namespace PlayFab
         public DateTime Created;
         public DateTime? FirstLogin;
         public DateTime? LastLogin;
-        /// <summary>True for an account made during this run (not read from the title file).</summary>
-        public bool NewThisRun;
         public Dictionary<string, int> VirtualCurrency = new Dictionary<string, int>();
         public List<ItemInstance> Inventory = new List<ItemInstance>();
         public List<PlayFabCharacter> Characters = new List<PlayFabCharacter>();
@@ -223,7 +221,6 @@ namespace PlayFab
                     PlayFabId = string.Format("F{0:X15}", ++lastId),
                     DeviceId = request.AndroidDeviceId,
                     Created = now,
-                    NewThisRun = true,
                     VirtualCurrency = new Dictionary<string, int>(VirtualCurrencies),
                 };
                 Accounts.Add(account);
@@ -380,9 +377,7 @@ namespace PlayFab
             player.VirtualCurrency[request.VirtualCurrency] = balance + request.Amount;
             return new ModifyUserVirtualCurrencyResult
             {
-                PlayFabId = player.PlayFabId,
                 VirtualCurrency = request.VirtualCurrency,
-                BalanceChange = request.Amount,
                 Balance = balance + request.Amount,
             };
         }
@@ -412,7 +407,7 @@ namespace PlayFab
                 player.UserData.Remove(key);
             }
             player.UserDataVersion++;
-            return new UpdateUserDataResult { DataVersion = player.UserDataVersion };
+            return new UpdateUserDataResult();
         }
 
         public UpdateUserTitleDisplayNameResult UpdateUserTitleDisplayName(UpdateUserTitleDisplayNameRequest request)
@@ -428,7 +423,7 @@ namespace PlayFab
                 throw Bad(PlayFabErrorCode.NameNotAvailable, "Name not available.");
             }
             player.DisplayName = name;
-            return new UpdateUserTitleDisplayNameResult { DisplayName = name };
+            return new UpdateUserTitleDisplayNameResult();
         }
 
         /// <summary>
@@ -497,7 +492,7 @@ namespace PlayFab
             {
                 FindItem(request.CatalogVersion, item?.ItemId);
             }
-            return new StartPurchaseResult { OrderId = NewId() };
+            return new StartPurchaseResult();
         }
 
         /// <summary>
@@ -698,10 +693,6 @@ namespace PlayFab
                     .Where(s => p.PlayerStatisticNames == null || p.PlayerStatisticNames.Contains(s.Key))
                     .Select(s => new StatisticValue { StatisticName = s.Key, Value = s.Value.Value, Version = s.Value.Version })
                     .ToList();
-            }
-            if (p.GetPlayerProfile)
-            {
-                payload.PlayerProfile = Profile(account);
             }
             return payload;
         }

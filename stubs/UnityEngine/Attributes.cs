@@ -16,11 +16,8 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
     public sealed class HeaderAttribute : Attribute
     {
-        public readonly string header;
-
         public HeaderAttribute(string header)
         {
-            this.header = header;
         }
     }
 
@@ -34,21 +31,13 @@ namespace UnityEngine
         {
             types = new[] { requiredComponent };
         }
-
-        public RequireComponent(Type requiredComponent, Type requiredComponent2)
-        {
-            types = new[] { requiredComponent, requiredComponent2 };
-        }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class AddComponentMenu : Attribute
     {
-        public readonly string componentMenu;
-
         public AddComponentMenu(string menuName)
         {
-            componentMenu = menuName;
         }
     }
 }

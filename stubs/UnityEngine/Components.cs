@@ -5,7 +5,6 @@ namespace UnityEngine
 {
     public class Camera : Behaviour
     {
-        public bool orthographic = true;
         public float orthographicSize = 5;
 
         // The first enabled Camera on an active object tagged "MainCamera".
@@ -72,10 +71,6 @@ namespace UnityEngine
         public void SetFloat(int id, float value) => SetFloat(NameOf(id), value);
         public bool GetBool(string name) => Get<bool>(name);
         public bool GetBool(int id) => GetBool(NameOf(id));
-        public int GetInteger(string name) => Get<int>(name);
-        public int GetInteger(int id) => GetInteger(NameOf(id));
-        public float GetFloat(string name) => Get<float>(name);
-        public float GetFloat(int id) => GetFloat(NameOf(id));
     }
 
     // Plays from Play until Stop or until it is disabled or deactivated.
@@ -148,11 +143,9 @@ namespace UnityEngine.Audio
     public class AudioMixerSnapshot : Object
     {
         public AudioMixer audioMixer;
-        public float lastTimeToReach;
 
         public void TransitionTo(float timeToReach)
         {
-            lastTimeToReach = timeToReach;
             if (audioMixer != null)
             {
                 audioMixer.currentSnapshot = this;

@@ -80,8 +80,6 @@ namespace UnityEngine
             return asset;
         }
 
-        public static T Load<T>(string path) where T : Object => Load(path) as T;
-
         private static Type FindScriptableObjectType(string name)
         {
             foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies())

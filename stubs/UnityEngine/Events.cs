@@ -14,11 +14,6 @@ namespace UnityEngine.Events
     {
         internal readonly List<Delegate> calls = new List<Delegate>();
 
-        public void RemoveAllListeners()
-        {
-            calls.Clear();
-        }
-
         protected void AddCall(Delegate call)
         {
             if (call != null)
@@ -75,7 +70,6 @@ namespace UnityEngine.Events
     public class UnityEvent<T0> : UnityEventBase
     {
         public void AddListener(UnityAction<T0> call) => AddCall(call);
-        public void RemoveListener(UnityAction<T0> call) => RemoveCall(call);
 
         public void Invoke(T0 arg0)
         {
@@ -90,7 +84,6 @@ namespace UnityEngine.Events
     public class UnityEvent<T0, T1> : UnityEventBase
     {
         public void AddListener(UnityAction<T0, T1> call) => AddCall(call);
-        public void RemoveListener(UnityAction<T0, T1> call) => RemoveCall(call);
 
         public void Invoke(T0 arg0, T1 arg1)
         {

@@ -303,8 +303,6 @@ namespace UnityEngine
     {
         public float time;
         public float value;
-        public float inTangent;
-        public float outTangent;
     }
 
     public struct Ray

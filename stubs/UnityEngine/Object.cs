@@ -44,10 +44,7 @@ namespace UnityEngine
         public static void Destroy(Object obj) => PlayerLoop.ScheduleDestroy(obj);
         public static void DestroyImmediate(Object obj) => Scene.DestroyNow(obj);
 
-        public static Object Instantiate(Object original) => Cloner.Instantiate(original, null);
-        public static Object Instantiate(Object original, Transform parent) => Cloner.Instantiate(original, parent);
         public static T Instantiate<T>(T original) where T : Object => (T)Cloner.Instantiate(original, null);
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Cloner.Instantiate(original, parent);
 
         // Components of the given type on objects active in the hierarchy, in creation order.
         public static Object[] FindObjectsOfType(Type type)
@@ -72,10 +69,6 @@ namespace UnityEngine
         internal bool destroying;
         public int layer;
         public string tag = "Untagged";
-
-        public GameObject() : this("New Game Object")
-        {
-        }
 
         public GameObject(string name, params Type[] components) : this(name, false)
         {
@@ -240,15 +233,8 @@ namespace UnityEngine
             }
         }
 
-        public string tag
-        {
-            get => owner.tag;
-            set => owner.tag = value;
-        }
-
         public T GetComponent<T>() => owner.GetComponent<T>();
         public Component GetComponent(Type type) => owner.GetComponent(type);
-        public T[] GetComponents<T>() => owner.GetComponents<T>();
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => owner.GetComponentsInChildren<T>(includeInactive);
         public T GetComponentInChildren<T>() => owner.GetComponentInChildren<T>();
     }
@@ -340,22 +326,6 @@ namespace UnityEngine
             }
         }
 
-        public void StopCoroutine(System.Collections.IEnumerator routine)
-        {
-            foreach (var co in coroutines.ToArray())
-            {
-                if (co.routine == routine)
-                {
-                    co.Stop();
-                }
-            }
-        }
-
-        public void StopCoroutine(Coroutine routine)
-        {
-            routine?.Stop();
-        }
-
         public void StopAllCoroutines()
         {
             foreach (var co in coroutines.ToArray())
@@ -367,15 +337,6 @@ namespace UnityEngine
 
     public class ScriptableObject : Object
     {
-        public static T CreateInstance<T>() where T : ScriptableObject => (T)CreateInstance(typeof(T));
-
-        public static ScriptableObject CreateInstance(Type type)
-        {
-            var so = Create(type);
-            Loaded(so);
-            return so;
-        }
-
         internal static ScriptableObject Create(Type type)
         {
             var so = (ScriptableObject)Activator.CreateInstance(type, true);

@@ -138,11 +138,6 @@ namespace UnityEngine
             return Array.IndexOf(names, layerName);
         }
 
-        public static string LayerToName(int layer)
-        {
-            return layer >= 0 && layer < 32 ? names[layer] ?? string.Empty : string.Empty;
-        }
-
         public static int GetMask(params string[] layerNames)
         {
             int result = 0;

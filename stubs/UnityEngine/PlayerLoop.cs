@@ -272,7 +272,6 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId;
         public Vector2 position;
         public TouchPhase phase;
     }
@@ -319,7 +318,7 @@ namespace UnityEngine
             touches.Clear();
             if (taps.Count > 0)
             {
-                touches.Add(new Touch { fingerId = 0, position = taps.Dequeue(), phase = TouchPhase.Began });
+                touches.Add(new Touch { position = taps.Dequeue(), phase = TouchPhase.Began });
             }
         }
 

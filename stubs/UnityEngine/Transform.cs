@@ -21,12 +21,6 @@ namespace UnityEngine
             set => localPositionValue = value;
         }
 
-        public Quaternion localRotation
-        {
-            get => localRotationValue;
-            set => localRotationValue = value;
-        }
-
         public Vector3 localScale
         {
             get => localScaleValue;
@@ -43,12 +37,6 @@ namespace UnityEngine
         {
             get => parentTransform == null ? localRotationValue : parentTransform.rotation * localRotationValue;
             set => localRotationValue = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value;
-        }
-
-        public Vector3 eulerAngles
-        {
-            get => rotation.eulerAngles;
-            set => rotation = Quaternion.Euler(value);
         }
 
         public Vector3 localEulerAngles
@@ -113,8 +101,6 @@ namespace UnityEngine
             siblings.Remove(this);
             siblings.Insert(Mathf.Clamp(index, 0, siblings.Count), this);
         }
-
-        public void SetParent(Transform newParent) => SetParent(newParent, true);
 
         // With worldPositionStays the world position, rotation and scale are kept; without, the
         // local values are. Setting the parent it already has changes nothing.
