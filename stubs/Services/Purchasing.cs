@@ -1,6 +1,7 @@
-// Stand-in for UnityEngine.Purchasing (Unity IAP): the store answers unpaid; only a test's own ApproveNextPurchase() lets the next purchase succeed.
+// Stand-in for UnityEngine.Purchasing (Unity IAP): the store answers unpaid; only a test's own ApproveNextPurchase() lets the next purchase succeed. A product's price is its PlayFab catalog item's.
 using System;
 using Newtonsoft.Json;
+using PlayFab;
 using UnityEngine.Events;
 
 namespace UnityEngine.Purchasing
@@ -71,7 +72,7 @@ namespace UnityEngine.Purchasing
             var product = new Product
             {
                 definition = new ProductDefinition { id = productId },
-                metadata = new ProductMetadata { isoCurrencyCode = "USD", localizedPrice = 1.99m },
+                metadata = new ProductMetadata { isoCurrencyCode = "USD", localizedPrice = Price(productId) },
             };
             if (!approveNext)
             {
@@ -83,6 +84,15 @@ namespace UnityEngine.Purchasing
             product.transactionID = "GPA.0000-0000-0000-" + transactions.ToString("D5");
             product.receipt = GoogleReceipt(product.transactionID, productId);
             onPurchaseComplete.Invoke(product);
+        }
+
+        // The real-money price ("RM", in cents) of the title's catalog item with that id; 0 when
+        // the primary catalog has no such item or it has no such price.
+        private static decimal Price(string id)
+        {
+            var title = PlayFabClientAPI.Title;
+            var item = title.Catalogs.TryGetValue(title.CatalogVersion, out var catalog) ? catalog.Find(i => i.ItemId == id) : null;
+            return item != null && item.VirtualCurrencyPrices.TryGetValue("RM", out var cents) ? cents / 100m : 0;
         }
 
         // Unity IAP's Google Play receipt: Payload is a JSON string holding "json" (the purchase,
