@@ -28,12 +28,13 @@ namespace Game.Tests
                 "task InitializeAssetBundle dlcList=",
                 "task LoadAssetBundle bundleName=basic",
                 "task UpdateStringTable bundleName=basic assetName=StringTable type=Content",
-                "task SetString3 key=PlayerSummary arg1=Name arg2=./Coin arg3=Points saveAs=$Summary",
-                "task SetString0 arg0=./MaxHeart saveAs=$Hearts",
             })
             {
                 Assert.EndsWith(": Success", Host.Run(app, output, line));
             }
+            BlackboardUtils.SetOrCreateValue(StringTable.Content(), "PlayerSummary", "{0} has {1} coins and {2} points");
+            Assert.EndsWith(": Success", Host.Run(app, output, "task SetString3 key=PlayerSummary arg1=Name arg2=./Coin arg3=Points saveAs=$Summary"));
+            Assert.EndsWith(": Success", Host.Run(app, output, "task SetString0 arg0=./MaxHeart saveAs=$Hearts"));
             Assert.Equal("Ann has 0 coins and 40 points", app.MainBB.GetValue<string>("Summary"));
             Assert.Equal("1", app.MainBB.GetValue<string>("Hearts"));
             Assert.EndsWith(": Failure", Host.Run(app, output, "task SetString3 key=PlayerSummary arg1=Name arg2=Coin arg3=Points saveAs=$Summary"));

@@ -21,7 +21,6 @@ namespace RennoRen
     public interface IContextText
     {
         void SetText(string text);
-        string GetText();
     }
 
     public interface IContextClickable

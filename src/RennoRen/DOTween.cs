@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using TMPro;
 using UnityEngine;
-using UnityEngine.UI;
 
 namespace RennoRen
 {
@@ -45,15 +44,7 @@ namespace RennoRen
 
         private void SetText(int value)
         {
-            var tmp = GetComponent<TextMeshProUGUI>();
-            if (tmp != null)
-            {
-                tmp.text = value.ToString();
-            }
-            else
-            {
-                GetComponent<Text>().text = value.ToString();
-            }
+            GetComponent<TextMeshProUGUI>().text = value.ToString();
         }
 
         /// <summary>
