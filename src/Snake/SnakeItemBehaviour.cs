@@ -1,4 +1,3 @@
-
 using RennoRen;
 using UnityEngine;
 using UnityEngine.Events;

@@ -1,4 +1,3 @@
-
 using System;
 using RennoRen;
 using NodeCanvas.Framework;

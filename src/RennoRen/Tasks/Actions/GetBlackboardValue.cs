@@ -72,7 +72,7 @@ namespace RennoRen.Tasks.Actions
 
     /// <summary>
     /// Reads valueName from every child blackboard of the blackboard at path (a dictionary stored
-    /// by SetOrCreateDict) into saveAs, in key order. Fails when the blackboard or a value is
+    /// by SetOrCreateDict) into saveAs, in stored order. Fails when the blackboard or a value is
     /// missing.
     /// </summary>
     [Category("★ RennoRen/Blackboard")]
