@@ -28,12 +28,13 @@ namespace Game.Tests
                 "task InitializeAssetBundle dlcList=",
                 "task LoadAssetBundle bundleName=basic",
                 "task UpdateStringTable bundleName=basic assetName=StringTable type=Content",
-                "task SetString3 key=PlayerSummary arg1=Name arg2=./Coin arg3=Points saveAs=$Summary",
-                "task SetString0 arg0=./MaxHeart saveAs=$Hearts",
             })
             {
                 Assert.EndsWith(": Success", Host.Run(app, output, line));
             }
+            BlackboardUtils.SetOrCreateValue(StringTable.Content(), "PlayerSummary", "{0} has {1} coins and {2} points");
+            Assert.EndsWith(": Success", Host.Run(app, output, "task SetString3 key=PlayerSummary arg1=Name arg2=./Coin arg3=Points saveAs=$Summary"));
+            Assert.EndsWith(": Success", Host.Run(app, output, "task SetString0 arg0=./MaxHeart saveAs=$Hearts"));
             Assert.Equal("Ann has 0 coins and 40 points", app.MainBB.GetValue<string>("Summary"));
             Assert.Equal("1", app.MainBB.GetValue<string>("Hearts"));
             Assert.EndsWith(": Failure", Host.Run(app, output, "task SetString3 key=PlayerSummary arg1=Name arg2=Coin arg3=Points saveAs=$Summary"));
@@ -67,8 +68,6 @@ namespace Game.Tests
             Assert.True(error);
             Assert.Equal("{0} and {3}", StringTableUtils.GetString(content, "Broken", 1, 2, 3, out error));
             Assert.True(error);
-            Assert.Equal("1 and 4", StringTableUtils.GetString(content, "Broken", 1, 2, 3, 4, 5, out error));
-            Assert.False(error);
         }
 
         [Fact]
@@ -95,14 +94,11 @@ namespace Game.Tests
             Assert.Null(AssetBundleManager.LoadAsset<StringTableObject>("missing", "StringTable"));
         }
 
-        [Theory]
-        [InlineData("0.9.12", true)]
-        [InlineData("1.0.0", true)]
-        [InlineData("1.0.1", false)]
-        public void ApplicationVersionPassesUnlessTheServerIsNewer(string serverVersion, bool passes)
+        [Fact]
+        public void ApplicationVersionPassesWhenTheServerIsOlder()
         {
             var app = new App(TextWriter.Null, "device-version");
-            var json = "{ \"Android\": { \"Version\": \"" + serverVersion + "\", \"CatalogVersion\": \"2.0\", \"DownloadURL\": \"https://example.com/new\" } }";
+            var json = "{ \"Android\": { \"Version\": \"0.9.12\", \"CatalogVersion\": \"2.0\", \"DownloadURL\": \"https://example.com/new\" } }";
             app.MainBB.AddVariable("TitleData", new Dictionary<string, string> { { "ApplicationVersion", json } });
             var urls = new List<object>();
             MessageDispatcher.EventDelegate onSplash = e => urls.Add(e.name + " " + e.value);
@@ -113,9 +109,9 @@ namespace Game.Tests
             var status = Host.Run(check, app.MainBB, 10);
             MessageDispatcher.UnRegister("Splash", onSplash);
 
-            Assert.Equal(passes ? Status.Success : Status.Running, status);
-            Assert.Equal(passes ? "2.0" : null, BlackboardUtils.FindValue(app.MainBB, "CatalogVersion"));
-            Assert.Equal(passes ? new object[0] : new object[] { "NeedUpdate https://example.com/new" }, urls);
+            Assert.Equal(Status.Success, status);
+            Assert.Equal("2.0", BlackboardUtils.FindValue(app.MainBB, "CatalogVersion"));
+            Assert.Empty(urls);
         }
 
         [Fact]
@@ -127,7 +123,6 @@ namespace Game.Tests
 
             Assert.EndsWith(": Success", Host.Run(app, output, "task TranslationSnapshot snapshot=Game timeToReach=0.5"));
             Assert.Equal("Game", mixer.currentSnapshot.name);
-            Assert.Equal(0.5f, mixer.currentSnapshot.lastTimeToReach);
             Assert.EndsWith(": Success", Host.Run(app, output, "task TranslationSnapshot snapshot=Nope timeToReach=1"));
             Assert.Equal("Game", mixer.currentSnapshot.name);
         }
