@@ -318,11 +318,12 @@ namespace Example
                     // The shop behind the popup is shown anew, so it shows what the draw changed.
                     shopUI.gameObject.SetActive(false);
                     shopUI.gameObject.SetActive(true);
-                    Frames(1);
-                    PrintShop();
-                    return;
                 }
                 Frames(1);
+                if (gotcha == metaGotchaUI)
+                {
+                    PrintShop();
+                }
             });
             Register("name", "name TEXT: end the profile's display name edit with TEXT", args => InPanel(profile, () =>
             {
