@@ -100,6 +100,8 @@ namespace Example
                         Print("  no button " + args[1]);
                         return;
                     }
+                    // On a touch screen the finger also touches the screen, on the button.
+                    Input.Tap(button.transform.position, true);
                     Tap(button.gameObject, button.onClick.Invoke);
                 }, PrintFramework));
         }

@@ -129,6 +129,11 @@ namespace Game.Tests
             app.Execute("tap 200 1400");
             app.Execute("wait 5");
             Assert.Equal(Vector3.left, app.ContentBB.GetValue<Vector3>("Direction"));
+
+            app.Execute("wait 30");
+            Input.Tap(new Vector2(200, 1900), true);
+            app.Execute("wait 5");
+            Assert.Equal(Vector3.left, app.ContentBB.GetValue<Vector3>("Direction"));
         }
 
         [Fact]
@@ -194,6 +199,7 @@ namespace Game.Tests
             Assert.Equal(0, app.ContentBB.GetValue<int>("Heart"));
             Assert.False(app.ContentBB.GetValue<bool>("IsPlaying"));
             Assert.Contains("(Game) Die WallRight", output.ToString());
+            Assert.InRange(TrackingCamera2D.Instance.camera.transform.position.x + 5 * 1080f / 1920, 5.5f, 6.001f);
             Assert.True(app.GameOverUI.gameObject.activeInHierarchy);
             Assert.Equal("1", app.GameOverUI.textEarnCoin.text);
             Assert.Equal("1", app.GameOverUI.textTotalCoin.text);

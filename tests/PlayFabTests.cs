@@ -90,6 +90,7 @@ namespace Game.Tests
             var bb = app.MainBB;
             var shop = bb.GetOrCreateBlackboard("Shop");
             PlayFabError error = null;
+            Assert.Equal(Status.Failure, Host.Run(new RennoRen.Tasks.Actions.Login { saveAs = bb }, bb, 1));
 
             Listen(() =>
             {

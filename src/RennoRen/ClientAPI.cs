@@ -191,6 +191,7 @@ namespace RennoRen
                 }
                 else
                 {
+                    characterListBB.RemoveVariable(itemId);
                     MessageDispatcher.Dispatch("ClientAPI", new ParadoxNotion.EventData("Error.GrantCharacterToUser"));
                 }
 
@@ -201,6 +202,7 @@ namespace RennoRen
             };
             Action<PlayFabError> onGrantFailed = delegate (PlayFabError error)
             {
+                characterListBB.RemoveVariable(itemId);
                 MessageDispatcher.Dispatch("ClientAPI", new ParadoxNotion.EventData("Error.GrantCharacterToUser"));
 
                 if (errorCallback != null)
@@ -425,6 +427,8 @@ namespace RennoRen
             };
             Action<PlayFabError> onGrantFailed = delegate (PlayFabError error)
             {
+                virtualCurrencyVariable.value -= amount;
+
                 if (errorCallback != null)
                 {
                     errorCallback(error);

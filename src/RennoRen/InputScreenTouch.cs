@@ -15,10 +15,9 @@ namespace RennoRen
 
         private void Update()
         {
-            // Touches are ignored while the EventSystem is selecting, so UI input is not also read
-            // as screen input.
-            if (!EventSystem.current.alreadySelecting) // UGUI 사용하기 위해
-                if (Input.touchCount > 0)
+            // Touches over UI are ignored, so UI input is not also read as screen input.
+            if (Input.touchCount > 0)
+                if (!EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId)) // UGUI 사용하기 위해
                 {
                     Touch _touch = Input.GetTouch(0);
 

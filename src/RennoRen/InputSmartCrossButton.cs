@@ -29,7 +29,7 @@ namespace RennoRen
         {
             // Only the first touch is read, and only on the frame it begins, so holding a finger
             // sends nothing more.
-            if (!UnityEngine.EventSystems.EventSystem.current.alreadySelecting && Input.touchCount > 0)
+            if (Input.touchCount > 0 && !UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId))
             {
                 Touch touch = Input.GetTouch(0);
                 if (touch.phase == TouchPhase.Began && onScreenTouch != null)

@@ -69,9 +69,8 @@ namespace RennoRen
                 {
                     if (activateInput)
                     {
-                        // Taps landing on UI that is already selecting are skipped so buttons do
-                        // not steer.
-                        if (!UnityEngine.EventSystems.EventSystem.current.alreadySelecting)// Touch Ground
+                        // Taps landing on UI are skipped so buttons do not steer.
+                        if (!UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject(touch.fingerId))// Touch Ground
                         {
                             touchPosition = Input.GetTouch(0).position;
                             Vector3 direction = touchPosition - lastTouchPosition;

@@ -15,8 +15,9 @@ namespace RennoRen
   public static class PlayFabClientModelsToBlackboard
   {
     /// <summary>
-    /// SettingsForUser and InfoResultPayload are passed on without a null check. Either being null
-    /// throws a NullReferenceException when its fields are read.
+    /// SettingsForUser is passed on without a null check, so a null one throws a
+    /// NullReferenceException when its fields are read. A login without info request parameters
+    /// has no payload, and then nothing of it is written.
     /// </summary>
     public static void Serialize( Blackboard bb, LoginResult loginResult )
     {
@@ -35,7 +36,8 @@ namespace RennoRen
       /// <summary>
       /// Results for requested info.
       /// </summary>
-      Serialize( bb, loginResult.InfoResultPayload );
+      if ( loginResult.InfoResultPayload != null )
+        Serialize( bb, loginResult.InfoResultPayload );
     }
 
     public static void Serialize( Blackboard bb, UserSettings userSettings )

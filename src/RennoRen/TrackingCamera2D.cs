@@ -68,7 +68,8 @@ namespace RennoRen
             // Both sizes are cast to float to avoid integer division, so 1920/1080 gives 1.78 and
             // not 1.
             float screenAspect = (float)Screen.width / (float)Screen.height;
-            float cameraHeight = camera.orthographicSize;
+            // orthographicSize is half the view's height.
+            float cameraHeight = camera.orthographicSize * 2;
             Bounds bounds = new Bounds(
                 camera.transform.position,
                 new Vector3(cameraHeight * screenAspect, cameraHeight, 0));
@@ -85,8 +86,8 @@ namespace RennoRen
 
             Vector3 cameraPos = camera.transform.position;
             Vector3 targetPos = target.transform.position;
-            targetPos.x = Mathf.Clamp(targetPos.x, -targetBounds.size.x, targetBounds.size.x);
-            targetPos.y = Mathf.Clamp(targetPos.y, -targetBounds.size.y, targetBounds.size.y);
+            targetPos.x = Mathf.Clamp(targetPos.x, -targetBounds.extents.x, targetBounds.extents.x);
+            targetPos.y = Mathf.Clamp(targetPos.y, -targetBounds.extents.y, targetBounds.extents.y);
             // Smoothing works only in the x-y plane. Depth is restored from cameraZ afterwards.
             cameraPos.z = targetPos.z = 0;
 

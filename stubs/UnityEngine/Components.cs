@@ -156,12 +156,13 @@ namespace UnityEngine.Audio
 
 namespace UnityEngine.EventSystems
 {
-    // current is the last EventSystem enabled; alreadySelecting is set by the host while a tap
-    // lands on UI.
+    // current is the last EventSystem enabled; a pointer is over a game object while the host's
+    // tap of that finger lands on UI.
     public class EventSystem : MonoBehaviour
     {
         public static EventSystem current { get; set; }
-        public bool alreadySelecting;
+
+        public bool IsPointerOverGameObject(int pointerId) => Input.OnUI(pointerId);
 
         private void OnEnable()
         {

@@ -272,16 +272,19 @@ namespace UnityEngine
 
     public struct Touch
     {
+        public int fingerId;
         public Vector2 position;
         public TouchPhase phase;
+        internal bool onUI;
     }
 
-    // Host side: SetKey holds a key until released; Tap gives the next frame one touch in phase
-    // Began at that screen position (taps queue up, one a frame).
+    // Host side: SetKey holds a key until released; Tap gives the next frame one touch (finger 0)
+    // in phase Began at that screen position, landing on UI when onUI is set (taps queue up, one a
+    // frame).
     public static class Input
     {
         private static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
-        private static readonly Queue<Vector2> taps = new Queue<Vector2>();
+        private static readonly Queue<Touch> taps = new Queue<Touch>();
         private static readonly List<Touch> touches = new List<Touch>();
 
         public static bool GetKey(KeyCode key) => held.Contains(key);
@@ -308,17 +311,19 @@ namespace UnityEngine
             }
         }
 
-        public static void Tap(Vector2 screenPosition)
+        public static void Tap(Vector2 screenPosition, bool onUI = false)
         {
-            taps.Enqueue(screenPosition);
+            taps.Enqueue(new Touch { position = screenPosition, phase = TouchPhase.Began, onUI = onUI });
         }
+
+        internal static bool OnUI(int fingerId) => touches.Exists(t => t.fingerId == fingerId && t.onUI);
 
         internal static void BeginFrame()
         {
             touches.Clear();
             if (taps.Count > 0)
             {
-                touches.Add(new Touch { position = taps.Dequeue(), phase = TouchPhase.Began });
+                touches.Add(taps.Dequeue());
             }
         }
 

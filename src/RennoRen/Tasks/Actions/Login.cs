@@ -58,6 +58,8 @@ namespace RennoRen.Tasks.Actions {
 			EndAction(true);
 		}
 
-		private void ErrorCallback(PlayFab.PlayFabError error) { }
+		private void ErrorCallback(PlayFab.PlayFabError error) {
+			EndAction(false);
+		}
 	}
 }

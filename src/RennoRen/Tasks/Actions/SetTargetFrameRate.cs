@@ -11,7 +11,7 @@ namespace RennoRen.Tasks.Actions
     {
         public BBParameter<int> targetFrameRate;
 
-        protected string info
+        protected override string info
         {
             get
             {
