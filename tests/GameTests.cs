@@ -151,6 +151,16 @@ namespace Game.Tests
             Assert.True(app.ContentBB.GetValue<float>("Length") > 2.05f);
             Assert.Contains("  CoinText: 1", output.ToString());
             Assert.Equal(3, app.Map.coinPool.GetComponentsInChildren<PooledObject>().Length);
+            Assert.Equal(1f, app.ContentBB.GetValue<float>("MassUnit"));
+
+            // With no free cell the missing coin waits for one.
+            var log = new StringWriter();
+            UnityEngine.Debug.output = log;
+            app.Map.customData.GridFaultLimit = 0;
+            FeedCoin(app);
+            app.Execute("wait 60");
+            Assert.Equal(2, app.Map.coinPool.GetComponentsInChildren<PooledObject>().Length);
+            Assert.DoesNotContain("Exception", log.ToString());
         }
 
         [Fact]

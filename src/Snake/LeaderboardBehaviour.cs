@@ -355,9 +355,10 @@ public class LeaderboardUI : MonoBehaviour
         if (statisticsDict.ContainsKey(period))
         {
             // Every statistic in a period shares one reset, so the first entry's NextReset drives
-            // the tab timer. An empty list would throw here.
+            // the tab timer. An empty list leaves the timer as it is.
             var list = statisticsDict[period].Statistics;
-            tab[selectedPeriod].GetComponent<LeaderboardTimerUI>().SetResetTime(list[0].NextReset);
+            if (list.Count > 0)
+                tab[selectedPeriod].GetComponent<LeaderboardTimerUI>().SetResetTime(list[0].NextReset);
             for (int i = 0; i < list.Count; ++i)
             {
                 var obj = statisticPool.GetObject();
@@ -446,8 +447,6 @@ public class LeaderboardUI : MonoBehaviour
 
         var request = new GetCloudPlayerSimpleLeaderboardInfoRequest();
         request.Period = period;
-        // The error callback is empty, so a failed first load leaves the spinner showing until
-        // back is pressed.
         ClientAPI.GetPlayerSimpleLeaderboardInfo(request, (result) => {
 
             // FinishLoading is sent only on a period's first load, matching the only case where
@@ -460,6 +459,11 @@ public class LeaderboardUI : MonoBehaviour
             statisticsDict[period] = result;
             MessageDispatcher.Dispatch("Meta", new EventData<string>("CreateStatisticUI", period));
         }, (error) => {
+            // A failed first load hides the spinner it turned on.
+            if (!statisticsDict.ContainsKey(period))
+            {
+                MessageDispatcher.Dispatch("Leaderboard", new EventData("FinishLoading"));
+            }
         });
     }
 
@@ -486,6 +490,7 @@ public class LeaderboardUI : MonoBehaviour
             rankersDict[statisticName] = result;
             MessageDispatcher.Dispatch("Meta", new EventData<string>("CreateLeaderboardUI", statisticName));
         }, (error) => {
+            MessageDispatcher.Dispatch("Leaderboard", new EventData("FinishLoading"));
         });
     }
 

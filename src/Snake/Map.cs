@@ -351,15 +351,18 @@ namespace Snake
 
         /// <summary>
         /// Tops coins back up to CoinMinCount on every fixed step, so collecting a coin brings a
-        /// new one at once.
+        /// new one at once. Without a free cell the rest waits for a later step.
         /// </summary>
         private void ValidMinCoinCount()
         {
             while (GetActiveObjectCount(coinPool) < customData.CoinMinCount)
             {
-                // A null from GenerateCoin would throw here, so a free cell must be available
-                // whenever the count is short.
-                GenerateCoin().GetComponent<Animator>().SetTrigger("Appear");
+                var newCoin = GenerateCoin();
+                if (newCoin == null)
+                {
+                    break;
+                }
+                newCoin.GetComponent<Animator>().SetTrigger("Appear");
             }
         }
 

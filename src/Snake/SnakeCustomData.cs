@@ -51,6 +51,7 @@ namespace Snake
             BlackboardUtils.SetOrCreateValue<float>(bb, "LengthDamping", customData.LengthDamping);
 
             BlackboardUtils.SetOrCreateValue<float>(bb, "Diameter", customData.Diameter);
+            BlackboardUtils.SetOrCreateValue<float>(bb, "MassUnit", customData.MassUnit);
             BlackboardUtils.SetOrCreateValue<float>(bb, "GrowUnit", customData.GrowUnit);
 
             BlackboardUtils.SetOrCreateValue<float>(bb, "WarningDistance", customData.WarningDistance);

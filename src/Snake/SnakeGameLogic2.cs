@@ -322,7 +322,7 @@ namespace Snake
 
             // 從當下開始跑
             // 製造不確定感
-            StripIndex = UnityEngine.Random.Range(0, Strip.Count - 1);
+            StripIndex = UnityEngine.Random.Range(0, Strip.Count);
 
             StripBBs.Clear();
 

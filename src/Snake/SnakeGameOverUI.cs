@@ -142,6 +142,7 @@ namespace Snake
             {
                 StopCountingSound();
                 textTotalCoin.GetComponent<DOTween>().StopAllCoroutines();
+                textTotalCoin.text = totalCoin.value.ToString();
             }
 
             switch (bonusType)
@@ -379,7 +380,7 @@ namespace Snake
                 }
             }
 
-            if (randomGiftItem == randomGift.RewardedAds)
+            if (randomGiftItem == randomGift.RewardedAds && gift > 0)
             {
                 StandardEvent.AdOffer(true, "UnityAds", "FullScreen");
             }
