@@ -238,27 +238,27 @@ namespace Snake
         {
             anchorRandomCoin.transform.position = lastCoinPosition;
 
-            var corndelayedObjs = new List<GameObject>();
+            var delayedCoins = new List<GameObject>();
 
             // Post-decrement runs the body coin times; zero or negative spawns nothing.
             while (coin-- > 0)
             {
-                corndelayedObjs.Add(GenerateCoin());
+                delayedCoins.Add(GenerateCoin());
             }
 
-            for (int i=0; i<corndelayedObjs.Count; i++)
+            for (int i=0; i<delayedCoins.Count; i++)
             {
-                var corndelayedObj = corndelayedObjs[i];
+                var delayedCoin = delayedCoins[i];
 
                 // GenerateCoin returns null when no free position was found, so that slot gets no
                 // particle.
-                if (corndelayedObj != null)
+                if (delayedCoin != null)
                 {
                     var particleObj = randomCoinEffector.GetObject();
                     var dotween = particleObj.GetComponent<DOTween>();
                     // On arrival the coin plays its appear animation and the particle goes back to
                     // its pool.
-                    dotween.Move(anchorRandomCoin, corndelayedObj, randomCoinParticleSpeed, 0.0f, (toObj, targetObj) =>
+                    dotween.Move(anchorRandomCoin, delayedCoin, randomCoinParticleSpeed, 0.0f, (toObj, targetObj) =>
                     {
                         toObj.GetComponent<Animator>().SetTrigger("Appear");
                         targetObj.GetComponent<PooledObject>().ReturnToPool();

@@ -334,15 +334,15 @@ namespace Snake
 
             while (currentIndex > -1)
             {
-                var pIndex = list[currentIndex];
-                var dir = pIndex - currentPosition;
+                var pathPoint = list[currentIndex];
+                var dir = pathPoint - currentPosition;
                 var dist = dir.magnitude;
                 // Index 0 is the tail, so it is always the one shortened, even when the length
                 // runs past it.
                 if (currentIndex != 0 && dist < restLength)
                 {
                     restLength -= dist;
-                    currentPosition = pIndex;
+                    currentPosition = pathPoint;
                     --currentIndex;
                 }
                 else
@@ -549,28 +549,24 @@ namespace Snake
 
         private void OnCollisionEnter2D(Collision2D coll)
         {
-            var eventName = "Game";
-            var eventData = "CollisionEnter";
             var hitInfo = new HitInfo2D
             {
                 Attacker = rigidbody2d,
                 Victim = coll.collider,
             };
 
-            MessageDispatcher.Dispatch(eventName, new EventData<HitInfo2D>(eventData, hitInfo));
+            MessageDispatcher.Dispatch("Game", new EventData<HitInfo2D>("CollisionEnter", hitInfo));
         }
 
         private void OnTriggerEnter2D(Collider2D other)
         {
-            var eventName = "Game";
-            var eventData = "TriggerEnter";
             var hitInfo = new HitInfo2D
             {
                 Attacker = rigidbody2d,
                 Victim = other,
             };
 
-            MessageDispatcher.Dispatch(eventName, new EventData<HitInfo2D>(eventData, hitInfo));
+            MessageDispatcher.Dispatch("Game", new EventData<HitInfo2D>("TriggerEnter", hitInfo));
         }
 
         public void Reset()

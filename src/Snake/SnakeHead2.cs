@@ -55,11 +55,11 @@ namespace Snake
                 return;
             }
 
-            Vector3 position = snake.transform.position + snake.Position + snake.Direction * (snake.customData.Diameter * 0.5f + 0.005f + 0.0201f);
+            Vector3 position = snake.transform.position + snake.Position + snake.Direction * (snake.customData.Diameter * 0.5f + 0.005f + Snake2.SNAKE_SAFE_CONTACT_AREA);
             Vector2 overlapPosition = new Vector2(position.x, position.y);
 
             Vector2 direction = new Vector2(snake.Direction.x, snake.Direction.y);
-            Vector2 size = direction.y != 0 ? new Vector2(snake.customData.Diameter, 0.01f) : new Vector2(0.01f, snake.customData.Diameter);
+            Vector2 size = direction.y != 0 ? new Vector2(snake.customData.Diameter, Snake2.SNAKE_FEELER_THICKNESS) : new Vector2(Snake2.SNAKE_FEELER_THICKNESS, snake.customData.Diameter);
 
             // overlap
             Collider2D overlapCollision = Physics2D.OverlapBox(overlapPosition, size, 0, characterMask);
