@@ -49,7 +49,7 @@ namespace Snake
             }
             else
             {
-                earnCoin = totalCoin + earnCoin < gotchaPrice ? earnCoin : (uint)gotchaPrice - totalCoin;
+                earnCoin = totalCoin + earnCoin < gotchaPrice ? earnCoin : gotchaPrice - totalCoin;
             }
 
             currentProgress = (float)totalCoin / gotchaPrice;

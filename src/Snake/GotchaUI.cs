@@ -36,7 +36,7 @@ namespace Snake
             StandardEvent.Custom("spent_credit", new Dictionary<string, object>
             {
                 { "action_id", "gotcha" },
-                { "amount", (int)price },
+                { "amount", price },
             });
 
             ClientAPI.PurchaseItem(ApplicationSettings.GetBundleItemId("gotcha.step1"), "CO", price,

@@ -117,8 +117,8 @@ public class LeaderboardStatisticUI : MonoBehaviour
         // into it to name the sprite in the shared atlas.
         string format = RennoRen.StringTable.Content().GetValue<string>("Format Leaderboard Icon");
         string targetIcon = string.Format(format, statisticsIcon);
-        var targetiAtlas = RennoRen.AssetBundleManager.LoadAsset<UnityEngine.U2D.SpriteAtlas>(bundleName, assetName);
-        leaderboardIcon.sprite = targetiAtlas.GetSprite(targetIcon);
+        var targetAtlas = RennoRen.AssetBundleManager.LoadAsset<UnityEngine.U2D.SpriteAtlas>(bundleName, assetName);
+        leaderboardIcon.sprite = targetAtlas.GetSprite(targetIcon);
 
         // A negative position means the player has no rank in this statistic, so rank and change
         // stay as placeholders and the animator state is left alone.
@@ -389,11 +389,11 @@ public class LeaderboardUI : MonoBehaviour
 
         if (rankersDict.ContainsKey(selectedStatisticName))
         {
-            var ranks = rankersDict[selectedStatisticName].RankPlayers;
-            var rankers = rankersDict[selectedStatisticName].AroundPlayers;
+            var rankPlayers = rankersDict[selectedStatisticName].RankPlayers;
+            var aroundPlayers = rankersDict[selectedStatisticName].AroundPlayers;
             // The first three ranked players fill the fixed podium slots, and any others go into
             // the pooled scroll rows.
-            for (int i = 0; i < ranks.Count; ++i)
+            for (int i = 0; i < rankPlayers.Count; ++i)
             {
                 GameObject obj = null;
                 if (i < TOP_RANKER_COUNT)
@@ -409,14 +409,14 @@ public class LeaderboardUI : MonoBehaviour
                 LeaderboardPlayerUI ui;
                 {
                     var blackboard = obj.GetComponent<Blackboard>();
-                    PlayFabClientModelsToBlackboard.Serialize(blackboard, ranks[i]);
+                    PlayFabClientModelsToBlackboard.Serialize(blackboard, rankPlayers[i]);
                     ui = obj.GetComponent<LeaderboardPlayerUI>();
                     ui.onClick = OnPlayerClick;
                     ui.OnUpdate();
                 }
             }
 
-            for (int i = 0; i < rankers.Count; ++i)
+            for (int i = 0; i < aroundPlayers.Count; ++i)
             {
                 var obj = leaderboardPool.GetObject();
                 obj.transform.SetParent(scrollViewAnchor.transform, false);
@@ -424,7 +424,7 @@ public class LeaderboardUI : MonoBehaviour
                 LeaderboardPlayerUI ui;
                 {
                     var blackboard = obj.GetComponent<Blackboard>();
-                    PlayFabClientModelsToBlackboard.Serialize(blackboard, rankers[i]);
+                    PlayFabClientModelsToBlackboard.Serialize(blackboard, aroundPlayers[i]);
                     ui = obj.GetComponent<LeaderboardPlayerUI>();
                     ui.onClick = OnPlayerClick;
                     ui.OnUpdate();
@@ -480,7 +480,7 @@ public class LeaderboardUI : MonoBehaviour
         // The server is asked for the top 3 players, matching TOP_RANKER_COUNT, plus up to 5
         // players around this player.
         request.MaxAroundPlayerResultsCount = 5;
-        request.MaxRankPlayerResultsCount = 3;
+        request.MaxRankPlayerResultsCount = TOP_RANKER_COUNT;
 
         ClientAPI.GetPlayerLeaderboardInfo(request, (result) => {
 

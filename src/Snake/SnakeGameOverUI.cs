@@ -115,10 +115,10 @@ namespace Snake
             counting = true;
             audioCounting.Play();
 
-            float credPoint = CreditUtils.CalcAnimationTime(amount, creditP0, creditP1, creditP0AnimationTime, creditP1AnimationTime);
-            credPoint = Mathf.Clamp(credPoint, creditMinAnimationTime, creditMaxAnimationTime);
+            float animationTime = CreditUtils.CalcAnimationTime(amount, creditP0, creditP1, creditP0AnimationTime, creditP1AnimationTime);
+            animationTime = Mathf.Clamp(animationTime, creditMinAnimationTime, creditMaxAnimationTime);
 
-            textTotalCoin.GetComponent<DOTween>().Counting(totalCoin.value - amount, totalCoin.value, credPoint, onComplete: () =>
+            textTotalCoin.GetComponent<DOTween>().Counting(totalCoin.value - amount, totalCoin.value, animationTime, onComplete: () =>
             {
                 StopCountingSound();
             });
