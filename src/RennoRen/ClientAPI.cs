@@ -459,14 +459,14 @@ namespace RennoRen
                 Permission = permission
             };
 
-            Action<UpdateUserDataResult> onGrantSuccess = delegate (UpdateUserDataResult result)
+            Action<UpdateUserDataResult> onUpdateSuccess = delegate (UpdateUserDataResult result)
             {
                 if (resultCallback != null)
                 {
                     resultCallback(result);
                 }
             };
-            Action<PlayFabError> onGrantFailed = delegate (PlayFabError error)
+            Action<PlayFabError> onUpdateFailed = delegate (PlayFabError error)
             {
                 if (errorCallback != null)
                 {
@@ -474,7 +474,7 @@ namespace RennoRen
                 }
             };
 
-            PlayFabClientAPI.UpdateUserData(request, onGrantSuccess, onGrantFailed);
+            PlayFabClientAPI.UpdateUserData(request, onUpdateSuccess, onUpdateFailed);
         }
 
         public static void UpdateUserTitleDisplayName(string displayName, Blackboard saveAs, Action<UpdateUserTitleDisplayNameResult> resultCallback = null, Action<PlayFabError> errorCallback = null)
@@ -487,14 +487,14 @@ namespace RennoRen
                 DisplayName = displayName
             };
 
-            Action<UpdateUserTitleDisplayNameResult> onGrantSuccess = delegate (UpdateUserTitleDisplayNameResult result)
+            Action<UpdateUserTitleDisplayNameResult> onUpdateSuccess = delegate (UpdateUserTitleDisplayNameResult result)
             {
                 if (resultCallback != null)
                 {
                     resultCallback(result);
                 }
             };
-            Action<PlayFabError> onGrantFailed = delegate (PlayFabError error)
+            Action<PlayFabError> onUpdateFailed = delegate (PlayFabError error)
             {
                 if (errorCallback != null)
                 {
@@ -502,7 +502,7 @@ namespace RennoRen
                 }
             };
 
-            PlayFabClientAPI.UpdateUserTitleDisplayName(request, onGrantSuccess, onGrantFailed);
+            PlayFabClientAPI.UpdateUserTitleDisplayName(request, onUpdateSuccess, onUpdateFailed);
         }
 
         public static void PurchaseItem(string itemId, string virtualCurrency, int price, string catalogVersion, string storeId, string characterId, Action<PurchaseItemResult> resultCallback, Action<PlayFabError> errorCallback)

@@ -29,7 +29,7 @@ namespace RennoRen
         /// <returns>text</returns>
         public string GetText()
         {
-            return (string)textUGUI.text;
+            return textUGUI.text;
         }
     }
 }

@@ -45,8 +45,8 @@ namespace RennoRen
             {
                 // Screen y grows upward, so a touch below the last one gives a positive difference
                 // and means down; an equal y counts as up.
-                float yPosition = lastTouchPosition.y - position.y;
-                if (yPosition > 0)
+                float yDelta = lastTouchPosition.y - position.y;
+                if (yDelta > 0)
                 {
                     OnClickDown();
                 }
@@ -57,8 +57,8 @@ namespace RennoRen
             }
             else
             {
-                float xPosition = lastTouchPosition.x - position.x;
-                if (xPosition > 0)
+                float xDelta = lastTouchPosition.x - position.x;
+                if (xDelta > 0)
                 {
                     OnClickLeft();
                 }

@@ -580,11 +580,11 @@ namespace RennoRen
     /// Uses the same three keys as StatisticValue, so an update can be written where a statistic
     /// was read.
     /// </summary>
-    public static void Serialize(Blackboard bb, StatisticUpdate statisticValue)
+    public static void Serialize(Blackboard bb, StatisticUpdate statisticUpdate)
     {
-      BlackboardUtils.SetOrCreateValue( bb, "StatisticName", statisticValue.StatisticName );
-      BlackboardUtils.SetOrCreateValue( bb, "Value", statisticValue.Value );
-      BlackboardUtils.SetOrCreateValue( bb, "Version", statisticValue.Version );
+      BlackboardUtils.SetOrCreateValue( bb, "StatisticName", statisticUpdate.StatisticName );
+      BlackboardUtils.SetOrCreateValue( bb, "Value", statisticUpdate.Value );
+      BlackboardUtils.SetOrCreateValue( bb, "Version", statisticUpdate.Version );
     }
     
     /// <summary>

@@ -34,8 +34,7 @@ namespace MeldeTo.Tasks.Conditions
             if (castData != null && isActive == true && receivedEvent.name.ToUpper() == eventName.value.ToUpper())
             {
                 // The event's value is passed first and the configured value second.
-                var compare = OperationTools.Compare(castData.value, value.value, checkType);
-                if (compare == true)
+                if (OperationTools.Compare(castData.value, value.value, checkType))
                 {
                     YieldReturn(true);
                 }

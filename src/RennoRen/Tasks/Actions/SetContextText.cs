@@ -43,21 +43,21 @@ namespace RennoRen.Tasks.Actions {
                 return;
             }
 
-            var result = true;
+            var error = true;
             // Only elements that implement IContextText can take text. Any other match, or no
             // match at all, is only logged.
             var contextText = element as IContextText;
             if (contextText != null)
             {
-                // The lookup sets result, and tableType chooses which localized table is read.
-                var text = StringTableUtils.GetString(tableType, key.value, arg01, arg02, arg03, out result);
+                // The lookup sets error, and tableType chooses which localized table is read.
+                var text = StringTableUtils.GetString(tableType, key.value, arg01, arg02, arg03, out error);
                 contextText.SetText(text);
             }
             else
             {
                 UnityEngine.Debug.LogError($"[Context] {elementName.value} is not exist");
             }
-            EndAction(!result);
+            EndAction(!error);
 		}
 	}
 
@@ -98,18 +98,18 @@ namespace RennoRen.Tasks.Actions {
                 return;
             }
             
-            var result = true;
+            var error = true;
             var contextText = element as IContextText;
             if (contextText != null)
             {
-                var text = StringTableUtils.GetString(tableType, key.value, arg01, arg02, arg03, arg04, arg05, out result);
+                var text = StringTableUtils.GetString(tableType, key.value, arg01, arg02, arg03, arg04, arg05, out error);
                 contextText.SetText(text);
             }
             else
             {
                 UnityEngine.Debug.LogError($"[Context] {elementName.value} is not exist");
             }
-            EndAction(!result);
+            EndAction(!error);
 		}
 	}
 
@@ -151,18 +151,18 @@ namespace RennoRen.Tasks.Actions {
                 return;
             }
 
-            var result = true;
+            var error = true;
             var contextText = element as IContextText;
             if (contextText != null)
             {
-                var text = StringTableUtils.GetString(tableType, key.value, arg01, arg02, arg03, arg04, arg05, arg06, out result);
+                var text = StringTableUtils.GetString(tableType, key.value, arg01, arg02, arg03, arg04, arg05, arg06, out error);
                 contextText.SetText(text);
             }
             else
             {
                 UnityEngine.Debug.LogError($"[Context] {elementName.value} is not exist");
             }
-            EndAction(!result);
+            EndAction(!error);
 		}
 	}
 }

@@ -17,9 +17,9 @@ namespace RennoRen.Tasks.Condition {
 		}
 
 		protected override bool OnCheck() {
-			var check = BlackboardUtils.FindVariable<String>(agent, valueA.value);
+			var variable = BlackboardUtils.FindVariable<String>(agent, valueA.value);
 			// String.Equals is ordinal and case-sensitive, and two nulls compare as equal.
-			return String.Equals(check.value, valueB.value);
+			return String.Equals(variable.value, valueB.value);
 		}
 	}
 }

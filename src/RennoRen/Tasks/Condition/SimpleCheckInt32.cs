@@ -22,8 +22,7 @@ namespace RennoRen.Tasks.Condition
             // numbers; the values behind those names are compared.
             Variable<int> variableA = BlackboardUtils.FindVariable<int>(agent, valueA.value);
             Variable<int> variableB = BlackboardUtils.FindVariable<int>(agent, valueB.value);
-            bool result = OperationTools.Compare(variableA.value, variableB.value, checkType);
-            return result;
+            return OperationTools.Compare(variableA.value, variableB.value, checkType);
         }
     }
 }

@@ -20,8 +20,7 @@ namespace RennoRen.Tasks.Condition
             // case-sensitively, and two null values count as equal.
             Variable<string> variableA = BlackboardUtils.FindVariable<string>(agent, valueA.value);
             Variable<string> variableB = BlackboardUtils.FindVariable<string>(agent, valueB.value);
-            bool result = string.Equals(variableA.value, variableB.value);
-            return result;
+            return string.Equals(variableA.value, variableB.value);
         }
     }
 }
