@@ -192,8 +192,7 @@ namespace Example
 
         public GameObject MakePrefab(string name, int layer = 0)
         {
-            var go = Make(name, prefabs.transform, layer);
-            return go;
+            return Make(name, prefabs.transform, layer);
         }
 
         /// <summary>

@@ -284,7 +284,7 @@ namespace Example
             return true;
         }
 
-        private bool Step(string name, ActionTask task, System.Func<string> result, int maxFrames = 600)
+        private bool Step(string name, ActionTask task, System.Func<string> result, int maxFrames = TaskFrameCap)
         {
             var status = task.ExecuteAction(MainBB, MainBB);
             for (int i = 0; status == Status.Running && i < maxFrames; ++i)
@@ -615,8 +615,8 @@ namespace Example
             Print(string.Format("heart {0}, coin {1}, point {2}, combo {3}, point x{4}",
                 ContentBB.GetValue<int>("Heart"), ContentBB.GetValue<int>("Coin"), ContentBB.GetValue<int>("Point"),
                 ContentBB.GetValue<int>("Combo"), ContentBB.GetValue<int>("PointMultiplier")));
-            var camera = TrackingCamera2D.Instance.camera.transform.position;
-            Print(string.Format("camera at ({0:0.##}, {1:0.##})", camera.x, camera.y));
+            var cameraPosition = TrackingCamera2D.Instance.camera.transform.position;
+            Print(string.Format("camera at ({0:0.##}, {1:0.##})", cameraPosition.x, cameraPosition.y));
             if (Map != null)
             {
                 Print("coins at " + Positions(Map.coinPool) + "; meteors at " + Positions(Map.meteorPool));

@@ -369,8 +369,8 @@ namespace Example
                 Print("  the gotcha popup covers the shop ('close' closes it)");
                 return;
             }
-            var unity = button.GetComponent<Button>();
-            if (!button.activeInHierarchy || (unity != null && !unity.interactable))
+            var uiButton = button.GetComponent<Button>();
+            if (!button.activeInHierarchy || (uiButton != null && !uiButton.interactable))
             {
                 Print("  the " + button.name + " button is " + (button.activeInHierarchy ? "disabled" : "not shown"));
                 return;

@@ -27,7 +27,7 @@ namespace Game.Tests
         /// <summary>
         /// Runs an action once a frame until it ends, on the agent's blackboard.
         /// </summary>
-        public static Status Run(ActionTask task, Component agent, int maxFrames = 600)
+        public static Status Run(ActionTask task, Component agent, int maxFrames = App.TaskFrameCap)
         {
             var bb = agent.GetComponent<Blackboard>();
             var status = task.ExecuteAction(agent, bb);

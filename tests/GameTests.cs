@@ -12,7 +12,7 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// The game as the start runs it: boot, play, game over (jobs 1 to 3), and the time texts (job 8).
+    /// The game as the start runs it: boot, play, game over, and the time texts.
     /// </summary>
     public class GameTests
     {

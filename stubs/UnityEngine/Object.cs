@@ -282,14 +282,14 @@ namespace UnityEngine
             {
                 mono.StopAllCoroutines();
             }
-            bool should = live && enabledFlag && awakened;
-            if (should == enabledState)
+            bool shouldBeEnabled = live && enabledFlag && awakened;
+            if (shouldBeEnabled == enabledState)
             {
                 return;
             }
-            enabledState = should;
+            enabledState = shouldBeEnabled;
             OnStateChanged();
-            Messages.Send(this, should ? "OnEnable" : "OnDisable");
+            Messages.Send(this, shouldBeEnabled ? "OnEnable" : "OnDisable");
         }
 
         // Built-in components react here (an AudioSource stops when disabled).

@@ -504,8 +504,8 @@ namespace UnityEngine
         private static Vector2 ClosestOnSegment(Vector2 p, Vector2 a, Vector2 b)
         {
             var ab = b - a;
-            float len = ab.sqrMagnitude;
-            float t = len > 0 ? Mathf.Clamp01(Vector2.Dot(p - a, ab) / len) : 0;
+            float lengthSquared = ab.sqrMagnitude;
+            float t = lengthSquared > 0 ? Mathf.Clamp01(Vector2.Dot(p - a, ab) / lengthSquared) : 0;
             return a + ab * t;
         }
 
