@@ -161,7 +161,7 @@ namespace Snake
             // edgeRadius is half the diameter, so a diameter of 0.4 gives a 0.2 thick edge on each
             // side.
             collider2d.edgeRadius = customData.Diameter * 0.5f;
-            collider2d.GetComponent<Blackboard>().AddVariable("Damage", (object)1);
+            collider2d.GetComponent<Blackboard>().AddVariable("Damage", 1);
 
             gridCell.radius = customData.WarningDistance;
 
