@@ -64,7 +64,7 @@ namespace RennoRen
 
         protected PooledObject CreateObject()
         {
-            GameObject go = (GameObject) Instantiate(prefab);
+            GameObject go = Instantiate(prefab);
             go.name = prefab.name;
             // The prefab must carry a PooledObject component.
             var po = go.GetComponent<PooledObject>();

@@ -65,15 +65,14 @@ namespace RennoRen
 
         public Bounds OrthographicBounds()
         {
-            // Both sizes are cast to float to avoid integer division, so 1920/1080 gives 1.78 and
+            // The width is cast to float to avoid integer division, so 1920/1080 gives 1.78 and
             // not 1.
-            float screenAspect = (float)Screen.width / (float)Screen.height;
+            float screenAspect = (float)Screen.width / Screen.height;
             // orthographicSize is half the view's height.
             float cameraHeight = camera.orthographicSize * 2;
-            Bounds bounds = new Bounds(
+            return new Bounds(
                 camera.transform.position,
                 new Vector3(cameraHeight * screenAspect, cameraHeight, 0));
-            return bounds;
         }
 
         void LateUpdate()
